@@ -1,0 +1,1161 @@
+using CommonDll;
+using CommonDll.BL;
+using CommonDll.Models;
+using TalreRo.DataModel.BL;
+using TalreRo.DataModel.Data;
+using TalreRo.DataModel.DataToSend;
+using TalreRo.DataModel.Models;
+using Notification;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace PelteNia
+{
+    public partial class PelteNiaQuery
+    {
+        public async Task<bool> ProcessActionExportData(MSQLRecSet rs, Dictionary<string, List<Guid>> ActionExportData, Dictionary<string, List<Guid>> Update_Insert_DataToSend, Dictionary<string, List<Guid>> Delete_DataToSend, string table)
+        {
+            bool success = true;
+            int blu = rs.FldAsInt("Type");
+            int chunklimit = 0;
+            int range = 100;
+
+            List<Guid> numbers = new List<Guid>();
+            List<Guid> data_to_send = new List<Guid>();
+            int CurrentNumber = 0;
+            CurrentNumber = rs.FldAsInt("Number");
+
+            numbers.Add(rs.FldAsGUID("recGuid"));
+            if (!ActionExportData.Keys.Contains(table))
+            {
+
+                ActionExportData.Add(table, numbers);
+
+            }
+            else
+            {
+                numbers = ActionExportData[table];
+                ActionExportData[table] = numbers;
+            }
+
+
+            if (blu != 2)
+            {
+                if (!Update_Insert_DataToSend.Keys.Contains(table))
+                {
+                    data_to_send.Add(rs.FldAsGUID("recGuid"));
+                    Update_Insert_DataToSend.Add(table, data_to_send);
+                }
+                else
+                {
+                    data_to_send = Update_Insert_DataToSend[table];
+                    data_to_send.Add(rs.FldAsGUID("recGuid"));
+                    Update_Insert_DataToSend[table] = data_to_send;
+                }
+            }
+            else
+            {
+
+
+                if (!Delete_DataToSend.Keys.Contains(table))
+                {
+                    data_to_send.Add(rs.FldAsGUID("recGuid"));
+                    Delete_DataToSend.Add(table, data_to_send);
+
+
+                }
+                else
+                {
+                    data_to_send = Delete_DataToSend[table];
+                    data_to_send.Add(rs.FldAsGUID("recGuid"));
+                    Delete_DataToSend[table] = data_to_send;
+                }
+
+
+            }
+
+            if (Update_Insert_DataToSend.Values.Sum(x => x.Count) >= MaxFetchRecordsCount)
+            {
+                foreach (var item in Update_Insert_DataToSend.Keys)
+                {
+                    switch (item.ToLower())
+                    {
+                        case "mnrusers":
+                            var daldatraUsersResult = await GetData<DaldatraUsers>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DaldatraUsersList = daldatraUsersResult.Item1, "DaldatraUsersList", daldatraUsersResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+
+                        case "mnrfileoption":
+                            var daldatraFileOptionResult = await GetData<DaldatraFileOption>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FileOptionList = daldatraFileOptionResult.Item1, "FileOptionList", daldatraFileOptionResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfileinfo":
+                            var daldatraFileInfoResult = await GetData<DaldatraFileInfo>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FileInfoList = daldatraFileInfoResult.Item1, "FileInfoList", daldatraFileInfoResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbranch":
+                            var daldatraBranchResult = await GetData<DaldatraBranch>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BranchList = daldatraBranchResult.Item1, "BranchList", daldatraBranchResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrgrp":
+                            var daldatraGrpResult = await GetData<DaldatraGrp>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().GrpList = daldatraGrpResult.Item1, "GrpList", daldatraGrpResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcfgrp":
+                            var daldatraCFGrpResult = await GetData<DaldatraCFGrp>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CFGrpList = daldatraCFGrpResult.Item1, "CFGrpList", daldatraCFGrpResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrmaterial":
+                            var daldatraMaterialResult = await GetData<DaldatraMaterial>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().MaterialList = daldatraMaterialResult.Item1, "MaterialList", daldatraMaterialResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbilltype":
+                            var daldatraBillTypeResult = await GetData<DaldatraBillType>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BillTypeList = daldatraBillTypeResult.Item1, "BillTypeList", daldatraBillTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrstore":
+                            var daldatraStoreResult = await GetData<DaldatraStore>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().StoreList = daldatraStoreResult.Item1, "StoreList", daldatraStoreResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcurrency":
+                            var daldatraCurrencyResult = await GetData<DaldatraCurrency>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CurrencyList = daldatraCurrencyResult.Item1, "CurrencyList", daldatraCurrencyResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcostjob":
+                            var daldatraCostJobResult = await GetData<DaldatraCostJob>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CostJobList = daldatraCostJobResult.Item1, "CostJobList", daldatraCostJobResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfinmenu":
+                            var daldatraFinMenuResult = await GetData<DaldatraFinMenu>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FinMenuList = daldatraFinMenuResult.Item1, "FinMenuList", daldatraFinMenuResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfintb":
+                            var daldatraFinTBResult = await GetData<DaldatraFinTB>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FinTBList = daldatraFinTBResult.Item1, "FinTBList", daldatraFinTBResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcurhistory":
+                            var daldatraCurHistoryResult = await GetData<DaldatraCurHistory>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CurHistoryList = daldatraCurHistoryResult.Item1, "CurHistoryList", daldatraCurHistoryResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcustclass":
+                            var daldatraCustClassResult = await GetData<DaldatraCustClass>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CustClassList = daldatraCustClassResult.Item1, "CustClassList", daldatraCustClassResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcust":
+                            var daldatraCustResult = await GetData<DaldatraCust>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CustList = daldatraCustResult.Item1, "CustList", daldatraCustResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnracc":
+                            var daldatraAccResult = await GetData<DaldatraAcc>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().AccList = daldatraAccResult.Item1, "AccList", daldatraAccResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnractivity":
+                            var daldatraActivitiyResult = await GetData<DaldatraActivity>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ActivitiyList = daldatraActivitiyResult.Item1, "ActivitiyList", daldatraActivitiyResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbalancingacc":
+                            var daldatraBalancingAccResult = await GetData<DaldatraBalancingAcc>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BalancingAccList = daldatraBalancingAccResult.Item1, "BalancingAccList", daldatraBalancingAccResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrmatacc":
+                            var daldatraMatAccResult = await GetData<DaldatraMatAcc>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().MatAccList = daldatraMatAccResult.Item1, "MatAccList", daldatraMatAccResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcfobj":
+                            var daldatraCFObjResult = await GetData<DaldatraCFObj>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CFObjList = daldatraCFObjResult.Item1, "CFObjList", daldatraCFObjResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcfitem":
+                            var daldatraCFItemResult = await GetData<DaldatraCFItem>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CFItemList = daldatraCFItemResult.Item1, "CFItemList", daldatraCFItemResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcftypes":
+                            var daldatraCFTypesResult = await GetData<DaldatraCFTypes>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CFTypesList = daldatraCFTypesResult.Item1, "CFTypesList", daldatraCFTypesResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbill":
+                            var daldatraBillResult = await GetData<DaldatraBill>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BillList = daldatraBillResult.Item1, "BillList", daldatraBillResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcondmain":
+                            var daldatraCondMainResult = await GetData<DaldatraCondMain>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CondMainList = daldatraCondMainResult.Item1, "CondMainList", daldatraCondMainResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbillpayed":
+                            var daldatraBillPayedResult = await GetData<DaldatraBillPayed>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BillPayedList = daldatraBillPayedResult.Item1, "BillPayedList", daldatraBillPayedResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbillsn":
+                            var daldatraBillSNResult = await GetData<DaldatraBillSN>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BillSNList = daldatraBillSNResult.Item1, "BillSNList", daldatraBillSNResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrpay":
+                            var daldatraPayResult = await GetData<DaldatraPay>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PayList = daldatraPayResult.Item1, "PayList", daldatraPayResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrpayterm":
+                            var daldatraPayTermResult = await GetData<DaldatraPayTerm>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PayTermList = daldatraPayTermResult.Item1, "PayTermList", daldatraPayTermResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrpaytype":
+                            var daldatraPatTypeResult = await GetData<DaldatraPayType>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PayTypeList = daldatraPatTypeResult.Item1, "PayTypeList", daldatraPatTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrentry":
+                            var daldatraEntryResult = await GetData<DaldatraEntry>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().EntryList = daldatraEntryResult.Item1, "EntryList", daldatraEntryResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrsellman":
+                            var daldatraSellManResult = await GetData<DaldatraSellMan>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().SellManList = daldatraSellManResult.Item1, "SellManList", daldatraSellManResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcheckacc":
+                            var daldatraCheckAccResult = await GetData<DaldatraCheckAcc>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CheckAccList = daldatraCheckAccResult.Item1, "CheckAccList", daldatraCheckAccResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcheckitemobj":
+                            var daldatraCheckItemObjResult = await GetData<DaldatraCheckItemObj>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CheckItemObjList = daldatraCheckItemObjResult.Item1, "CheckItemObjList", daldatraCheckItemObjResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcomcollect":
+                            var daldatraComCollectResult = await GetData<DaldatraComCollect>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ComCollectList = daldatraComCollectResult.Item1, "ComCollectList", daldatraComCollectResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcomcollectval":
+                            var daldatraComCollectValResult = await GetData<DaldatraComCollectVal>(Update_Insert_DataToSend[item]);
+
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ComCollectValList = daldatraComCollectValResult.Item1, "ComCollectValList", daldatraComCollectValResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcomhis":
+                            var daldatraComHisResult = await GetData<DaldatraComHis>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ComHisList = daldatraComHisResult.Item1, "ComHisList", daldatraComHisResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcommand":
+                            var daldatraCommandResult = await GetData<DaldatraCommand>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CommandList = daldatraCommandResult.Item1, "CommandList", daldatraCommandResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcommat":
+                            var daldatraComMatResult = await GetData<DaldatraComMat>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ComMatList = daldatraComMatResult.Item1, "ComMatList", daldatraComMatResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcommission":
+                            var daldatraCommissionResult = await GetData<DaldatraCommission>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CommissionList = daldatraCommissionResult.Item1, "CommissionList", daldatraCommissionResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcompartcollect":
+                            var daldatraComPartCollectResult = await GetData<DaldatraComPartCollect>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ComPartCollectList = daldatraComPartCollectResult.Item1, "ComPartCollectList", daldatraComPartCollectResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcustomchart":
+                            var daldatraCustomChartResult = await GetData<DaldatraCustomChart>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CustomChartList = daldatraCustomChartResult.Item1, "CustomChartList", daldatraCustomChartResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcustomrep":
+                            var daldatraCustomRepResult = await GetData<DaldatraCustomRep>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CustomRepList = daldatraCustomRepResult.Item1, "CustomRepList", daldatraCustomRepResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrcustprice":
+                            var daldatraCustPriceResult = await GetData<DaldatraCustPrice>(Update_Insert_DataToSend[item]);
+
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().CustPriceList = daldatraCustPriceResult.Item1, "CustPriceList", daldatraCustPriceResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrdebitacc":
+                            var daldatraDebitAccResult = await GetData<DaldatraDebitAcc>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DebitAccList = daldatraDebitAccResult.Item1, "DebitAccList", daldatraDebitAccResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrdepart":
+                            var daldatraDepartResult = await GetData<DaldatraDepart>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DepartList = daldatraDepartResult.Item1, "DepartList", daldatraDepartResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrdskduenote":
+                            var daldatraDskDueNoteResult = await GetData<DaldatraDskDueNote>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DskDueNoteList = daldatraDskDueNoteResult.Item1, "DskDueNoteList", daldatraDskDueNoteResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfavacc":
+                            var daldatraDskFavDrvResult = await GetData<DaldatraDskFavDrv>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DskFavDrvList = daldatraDskFavDrvResult.Item1, "DskFavDrvList", daldatraDskFavDrvResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfavlinks":
+                            var daldatraFavLinksResult = await GetData<DaldatraFavLinks>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FavLinkList = daldatraFavLinksResult.Item1, "FavLinkList", daldatraFavLinksResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrfavmat":
+                            var daldatraFavMatResult = await GetData<DaldatraFavMat>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FavMatList = daldatraFavMatResult.Item1, "FavMatList", daldatraFavMatResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrhtmlpage":
+                            var daldatraHtmlPageResult = await GetData<DaldatraHtmlPage>(Update_Insert_DataToSend[item]);
+
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().HtmlPageList = daldatraHtmlPageResult.Item1, "HtmlPageList", daldatraHtmlPageResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrinsurance":
+                            var daldatraInsuranceResult = await GetData<DaldatraInsurance>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().InsuranceList = daldatraInsuranceResult.Item1, "InsuranceList", daldatraInsuranceResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrinvsettlement":
+                            var daldatraInvSettleMentResult = await GetData<DaldatraInvSettleMent>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().InvSettleMentList = daldatraInvSettleMentResult.Item1, "InvSettleMentList", daldatraInvSettleMentResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrperiod":
+                            var daldatraPeriodResult = await GetData<DaldatraPeriod>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PeriodList = daldatraPeriodResult.Item1, "PeriodList", daldatraPeriodResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrpiages":
+                            var daldatraPIAgesResult = await GetData<DaldatraPIAges>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PIAgeList = daldatraPIAgesResult.Item1, "PIAgeList", daldatraPIAgesResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrprfchart":
+                            var daldatraPrfChartResult = await GetData<DaldatraPrfChart>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PrfChartList = daldatraPrfChartResult.Item1, "PrfChartList", daldatraPrfChartResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrprinttype":
+                            var daldatraPrintTypeResult = await GetData<DaldatraPrintType>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PrintTypeList = daldatraPrintTypeResult.Item1, "PrintTypeList", daldatraPrintTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrquickmatlst":
+                            var daldatraQuickMatLstResult = await GetData<DaldatraQuickMatLst>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().QuickMatLstList = daldatraQuickMatLstResult.Item1, "QuickMatLstList", daldatraQuickMatLstResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrepstr":
+                            var daldatraRepStrResult = await GetData<DaldatraRepStr>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RepStrList = daldatraRepStrResult.Item1, "RepStrList", daldatraRepStrResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrptcell":
+                            var daldatraRptCellResult = await GetData<DaldatraRptCell>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptCellList = daldatraRptCellResult.Item1, "RptCellList", daldatraRptCellResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrptfont":
+                            var daldatraRptFontResult = await GetData<DaldatraRptFont>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptFontList = daldatraRptFontResult.Item1, "RptFontList", daldatraRptFontResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrptformat":
+                            var daldatraRptFormatResult = await GetData<DaldatraRptFormat>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptFormatList = daldatraRptFormatResult.Item1, "RptFormatList", daldatraRptFormatResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrptheader":
+                            var daldatraRptHeaderResult = await GetData<DaldatraRptHeader>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptHeaderList = daldatraRptHeaderResult.Item1, "RptHeaderList", daldatraRptHeaderResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrpts":
+                            var daldatraRptsResult = await GetData<DaldatraRpts>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptsList = daldatraRptsResult.Item1, "RptsList", daldatraRptsResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrrptsformats":
+                            var daldatraRptsFormatsResult = await GetData<DaldatraRptsFormats>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().RptsFormatList = daldatraRptsFormatsResult.Item1, "RptsFormatList", daldatraRptsFormatsResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrshortkey":
+                            var daldatraShortKeyResult = await GetData<DaldatraShortKey>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ShortKeyList = daldatraShortKeyResult.Item1, "ShortKeyList", daldatraShortKeyResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrsmshis":
+                            var daldatraSmsHisResult = await GetData<DaldatraSmsHis>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().SmsHisList = daldatraSmsHisResult.Item1, "SmsHisList", daldatraSmsHisResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrsmsstate":
+                            var daldatraSmsStateResult = await GetData<DaldatraSmsState>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().SmsStateList = daldatraSmsStateResult.Item1, "SmsStateList", daldatraSmsStateResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrsnstore":
+                            var daldatraSNStoreResult = await GetData<DaldatraSNStore>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().SNStoreList = daldatraSNStoreResult.Item1, "SNStoreList", daldatraSNStoreResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrspecmatcode":
+                            var daldatraSpecMatCodeResult = await GetData<DaldatraSpecMatCode>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().SpecMatCodeList = daldatraSpecMatCodeResult.Item1, "SpecMatCodeList", daldatraSpecMatCodeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrtblmarge":
+                            var daldatraTblMargeResult = await GetData<DaldatraTblMarge>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().TblMargeList = daldatraTblMargeResult.Item1, "TblMargeList", daldatraTblMargeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrtodolist":
+                            var daldatraToDoListResult = await GetData<DaldatraToDoList>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ToDoListList = daldatraToDoListResult.Item1, "ToDoListList", daldatraToDoListResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrwarranty":
+                            var daldatraWarrantyResult = await GetData<DaldatraWarranty>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().WarrantyList = daldatraWarrantyResult.Item1, "WarrantyList", daldatraWarrantyResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnraccagechart":
+                            var daldatraAccAgeChartResult = await GetData<DaldatraAccAgeChart>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().AccAgeChartList = daldatraAccAgeChartResult.Item1, "AccAgeChartList", daldatraAccAgeChartResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnractinvsn":
+                            var daldatraActInvSnResult = await GetData<DaldatraActInvSn>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ActInvSnList = daldatraActInvSnResult.Item1, "ActInvSnList", daldatraActInvSnResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnractualinv":
+                            var daldatraActualInvResult = await GetData<DaldatraActualInv>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ActualInvList = daldatraActualInvResult.Item1, "ActualInvList", daldatraActualInvResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrmultidb":
+                            var daldatraMultiDBResult = await GetData<DaldatraMultiDB>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().MultiDBList = daldatraMultiDBResult.Item1, "MultiDBList", daldatraMultiDBResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrnotes":
+                            var daldatraNotesResult = await GetData<DaldatraNotes>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().NotesList = daldatraNotesResult.Item1, "NotesList", daldatraNotesResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrnotestype":
+                            var daldatraNotesTypeResult = await GetData<DaldatraNotesType>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().NotesTypeList = daldatraNotesTypeResult.Item1, "NotesTypeList", daldatraNotesTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrofferclass":
+                            var daldatraOfferClassResult = await GetData<DaldatraOfferClass>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferClassList = daldatraOfferClassResult.Item1, "OfferClassList", daldatraOfferClassResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrofferdiscount":
+                            var daldatraOfferDiscountResult = await GetData<DaldatraOfferDiscount>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferDiscountList = daldatraOfferDiscountResult.Item1, "OfferDiscountList", daldatraOfferDiscountResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnroffergrant":
+                            var daldatraOfferGrantResult = await GetData<DaldatraOfferGrant>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferGrantList = daldatraOfferGrantResult.Item1, "OfferGrantList", daldatraOfferGrantResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrofferoptions":
+                            var daldatraOfferOptionsResult = await GetData<DaldatraOfferOptions>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferOptionList = daldatraOfferOptionsResult.Item1, "OfferOptionList", daldatraOfferOptionsResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnroffersrc":
+                            var daldatraDaldatraOfferSrcResult = await GetData<DaldatraOfferSrc>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferSrcList = daldatraDaldatraOfferSrcResult.Item1, "OfferSrcList", daldatraDaldatraOfferSrcResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrmtfilemain":
+                            var daldatraMtFileMainResult = await GetData<DaldatraMtFileMain>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().MtFileMainList = daldatraMtFileMainResult.Item1, "MtFileMainList", daldatraMtFileMainResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrappoint":
+                            var daldatraAppointResult = await GetData<DaldatraAppoint>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().AppointList = daldatraAppointResult.Item1, "AppointList", daldatraAppointResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrappointtype":
+                            var daldatraAppointTypeResult = await GetData<DaldatraAppointType>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().AppointTypeList = daldatraAppointTypeResult.Item1, "AppointTypeList", daldatraAppointTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnrbillintegration":
+                            var daldatraBillIntegrationResult = await GetData<DaldatraBillIntegration>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().BillIntegrationList = daldatraBillIntegrationResult.Item1, "BillIntegrationList", daldatraBillIntegrationResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnregintbilltype":
+                            var daldatraEGIntBillTypeResult = await GetData<DaldatraEGIntBillType>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().EGIntBillTypeList = daldatraEGIntBillTypeResult.Item1, "EGIntBillTypeList", daldatraEGIntBillTypeResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+                        case "mnregintoption":
+                            var daldatraEGIntOptionResult = await GetData<DaldatraEGIntOption>(Update_Insert_DataToSend[item]);
+
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().EGIntOptionList = daldatraEGIntOptionResult.Item1, "EGIntOptionList", daldatraEGIntOptionResult.Item2, CurrentNumber))
+                            {
+                                return false;
+                            }
+
+                            break;
+
+
+
+                    }
+                }
+                Update_Insert_DataToSend.Clear();
+                chunklimit += range;
+                bool x = true;
+
+
+                foreach (var item in Delete_DataToSend.Keys)
+                {
+                    switch (item.ToLower())
+                    {
+                        case "mnrusers":
+                            x = await DeleteRows("DaldatraUsersList", Delete_DataToSend[item]);
+                            break;
+
+                        case "mnrfileoption":
+                            x = await DeleteRows("FileOptionList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfileinfo":
+                            x = await DeleteRows("FileInfoList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbranch":
+                            x = await DeleteRows("BranchList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrgrp":
+                            x = await DeleteRows("GrpList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcfgrp":
+                            x = await DeleteRows("CFGrpList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrmaterial":
+                            x = await DeleteRows("MaterialList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbilltype":
+                            x = await DeleteRows("BillTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrstore":
+                            x = await DeleteRows("StoreList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcurrency":
+                            x = await DeleteRows("CurrencyList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcostjob":
+                            x = await DeleteRows("CostJobList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfinmenu":
+                            x = await DeleteRows("FinMenuList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfintb":
+                            x = await DeleteRows("FinTBList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcurhistory":
+                            x = await DeleteRows("CurHistoryList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcustclass":
+                            x = await DeleteRows("CustClassList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcust":
+                            x = await DeleteRows("CustList", Delete_DataToSend[item]);
+                            break;
+                        case "mnracc":
+                            x = await DeleteRows("AccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnractivity":
+                            x = await DeleteRows("ActivitiyList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbalancingacc":
+                            x = await DeleteRows("BalancingAccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrmatacc":
+                            x = await DeleteRows("MatAccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcfobj":
+                            x = await DeleteRows("CFObjList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcfitem":
+                            x = await DeleteRows("CFItemList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcftypes":
+                            x = await DeleteRows("DaldatraCFTypes", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbill":
+                            x = await DeleteRows("BillList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcondmain":
+                            x = await DeleteRows("CondMainList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbillpayed":
+                            x = await DeleteRows("BillPayedList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbillsn":
+                            x = await DeleteRows("BillSNList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrpay":
+                            x = await DeleteRows("PayList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrpayterm":
+                            x = await DeleteRows("PayTermList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrpaytype":
+                            x = await DeleteRows("PayTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrentry":
+                            x = await DeleteRows("EntryList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrsellman":
+                            x = await DeleteRows("SellManList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcheckacc":
+                            x = await DeleteRows("CheckAccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcheckitemobj":
+                            x = await DeleteRows("CheckItemObjList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcomcollect":
+                            x = await DeleteRows("ComCollectList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcomcollectval":
+                            x = await DeleteRows("ComCollectValList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcomhis":
+                            x = await DeleteRows("ComHisList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcommand":
+                            x = await DeleteRows("CommandList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcommat":
+                            x = await DeleteRows("ComMatList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcommission":
+                            x = await DeleteRows("CommissionList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcompartcollect":
+                            x = await DeleteRows("ComPartCollectList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcustomchart":
+                            x = await DeleteRows("CustomChartList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcustomrep":
+                            x = await DeleteRows("CustomRepList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrcustprice":
+                            x = await DeleteRows("CustPriceList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrdebitacc":
+                            x = await DeleteRows("DebitAccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrdepart":
+                            x = await DeleteRows("DepartList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrdskduenote":
+                            x = await DeleteRows("DskDueNoteList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfavacc":
+                            x = await DeleteRows("FavAccList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfavlinks":
+                            x = await DeleteRows("FavLinkList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrfavmat":
+                            x = await DeleteRows("FavMatList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrhtmlpage":
+                            x = await DeleteRows("HtmlPageList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrinsurance":
+                            x = await DeleteRows("InsuranceList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrinvsettlement":
+                            x = await DeleteRows("InvSettleMentList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrperiod":
+                            x = await DeleteRows("PeriodList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrpiages":
+                            x = await DeleteRows("PIAgeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrprfchart":
+                            x = await DeleteRows("PrfChartList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrprinttype":
+                            x = await DeleteRows("PrintTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrquickmatlst":
+                            x = await DeleteRows("QuickMatLstList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrepstr":
+                            x = await DeleteRows("RepStrList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrptcell":
+                            x = await DeleteRows("RptCellList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrptfont":
+                            x = await DeleteRows("RptFontList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrptformat":
+                            x = await DeleteRows("RptFormatList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrptheader":
+                            x = await DeleteRows("RptHeaderList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrpts":
+                            x = await DeleteRows("RptsList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrrptsformats":
+                            x = await DeleteRows("RptsFormatList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrshortkey":
+                            x = await DeleteRows("ShortKeyList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrsmshis":
+                            x = await DeleteRows("DaldatraSmsHis", Delete_DataToSend[item]);
+                            break;
+                        case "mnrsmsstate":
+                            x = await DeleteRows("SmsStateList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrsnstore":
+                            x = await DeleteRows("SNStoreList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrspecmatcode":
+                            x = await DeleteRows("SpecMatCodeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrtblmarge":
+                            x = await DeleteRows("TblMargeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrtodolist":
+                            x = await DeleteRows("ToDoListList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrwarranty":
+                            x = await DeleteRows("WarrantyList", Delete_DataToSend[item]);
+                            break;
+                        case "mnraccagechart":
+                            x = await DeleteRows("AccAgeChartList", Delete_DataToSend[item]);
+                            break;
+                        case "mnractinvsn":
+                            x = await DeleteRows("ActInvSnList", Delete_DataToSend[item]);
+                            break;
+                        case "mnractualinv":
+                            x = await DeleteRows("ActualInvList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrmultidb":
+                            x = await DeleteRows("MultiDBList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrnotes":
+                            x = await DeleteRows("NotesList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrnotestype":
+                            x = await DeleteRows("NotesTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrofferclass":
+                            x = await DeleteRows("OfferClassList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrofferdiscount":
+                            x = await DeleteRows("OfferDiscountList", Delete_DataToSend[item]);
+                            break;
+                        case "mnroffergrant":
+                            x = await DeleteRows("OfferGrantList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrofferoptions":
+                            x = await DeleteRows("OfferOptionList", Delete_DataToSend[item]);
+                            break;
+                        case "mnroffersrc":
+                            x = await DeleteRows("OfferSrcList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrmtfilemain":
+                            x = await DeleteRows("MtFileMainList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrappoint":
+                            x = await DeleteRows("AppointList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrappointtype":
+                            x = await DeleteRows("AppointTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnrbillintegration":
+                            x = await DeleteRows("BillIntegrationList", Delete_DataToSend[item]);
+                            break;
+                        case "mnregintbilltype":
+                            x = await DeleteRows("EGIntBillTypeList", Delete_DataToSend[item]);
+                            break;
+                        case "mnregintoption":
+                            x = await DeleteRows("EGIntOptionList", Delete_DataToSend[item]);
+                            break;
+                    }
+
+
+                }
+                Delete_DataToSend.Clear();
+                if (x)
+                    SaveToJson(CurrentNumber.ToString());
+
+            }
+
+
+            return success;
+        }
+    }
+}

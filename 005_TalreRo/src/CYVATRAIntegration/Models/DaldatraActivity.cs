@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace CYVATRAIntegration.Models
+{
+    // daldatraActivity
+    [Table("daldatraActivity")]
+    public class DaldatraActivity : ClassLibrary.GlobalModels.Daldatra
+    {
+        public int? Number { get; set; }
+        public string Name { get; set; }
+        public string LatinName { get; set; }
+        public string Code { get; set; }
+        public string Notes { get; set; }
+        public Guid? ParentID { get; set; }
+        public double ExSMask1 { get; set; }
+        public double ExSMask2 { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+    }
+}

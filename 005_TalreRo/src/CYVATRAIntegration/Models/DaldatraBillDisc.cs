@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using ClassLibrary.GlobalModels;
+
+namespace CYVATRAIntegration.Models
+{
+    [Table("daldatraBillDisc")]
+    public class DaldatraBillDisc : Daldatra
+    {
+        public Guid? daldatraBillID { get; set; }
+        public double? Number { get; set; }
+        public Guid? AccID { get; set; }
+        public double? Disc { get; set; }
+        public double? Extra { get; set; }
+        public Guid? CurrencyID { get; set; }
+        public double? CurrencyVal { get; set; }
+        public string Notes { get; set; }
+        public string Vendor { get; set; }
+        public Guid? CostJobID { get; set; }
+        public Guid? SalesmanID { get; set; }
+        public Guid? ContraAccID { get; set; }
+        public string Class { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+    }
+}

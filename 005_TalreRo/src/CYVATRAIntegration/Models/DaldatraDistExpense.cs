@@ -1,0 +1,18 @@
+using CYVATRAIntegration.ViewModels;
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace CYVATRAIntegration.Models
+{
+    [Table("daldatraDistExpense")]
+    public class DaldatraDistExpense : ClassLibrary.GlobalModels.Daldatra
+    {
+        public int? Number { get; set; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string LatinName { get; set; }
+        public Guid? PayAccID { get; set; }
+        public Guid? PayTypeID { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+    }
+}

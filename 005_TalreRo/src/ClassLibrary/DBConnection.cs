@@ -1,0 +1,115 @@
+using CommonDll;
+using Microsoft.Extensions.Logging;
+using System;
+using System.Data.SqlClient;
+
+namespace ClassLibrary
+{
+    public sealed class DBConnection
+    {
+        public static SqlConnection? Vertexinstance = null;
+        public static SqlConnection? Dttsinstance = null;
+        public static MSQLConnection? Mdsinstance = null;
+        public static MSQLConnection? Sallainstance = null;
+        
+        public static SqlConnection Saudiinstance = null;
+        public static SqlConnection Syrianinstance = null;
+        public static MSQLConnection instance11 = null;
+        public static SqlConnection instance = null;
+        private static readonly object padlock = new();
+        private static string connectionString = "";
+
+        DBConnection()
+        {
+            
+        }
+
+        public static MSQLConnection SqlConnection1(ILogger _logger, JsonSettingInfo JsonSettingInfo)
+        {
+            try
+            {
+                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string ConnectionType = "false";
+
+                if (JsonSettingInfo.FormInfo.ConnectionType)
+                {
+                    ConnectionType = "true";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                }
+                else
+                {
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                }
+
+                lock (padlock)
+                {
+                    instance11 = new MSQLConnection(connectionString);
+
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("connection login faild " + ex.Message, Array.Empty<object>());
+                return null;
+            }
+            return instance11;
+        }
+
+        public static SqlConnection SqlConnection(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
+        {
+            try
+            {
+                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string ConnectionType = "false";
+
+                if (JsonSettingInfo.FormInfo.ConnectionType)
+                {
+                    ConnectionType = "true";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;" + "";
+                }
+                else
+                {
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;" + "";
+                }
+
+                lock (padlock)
+                {
+                    if ((Vertexinstance == null && Flag==1) || (Dttsinstance == null && Flag==2) || (Saudiinstance == null && Flag == 3) || (Syrianinstance == null && Flag == 4))
+                    {
+                        if (Flag==1)
+                        {
+                            Vertexinstance = new SqlConnection(connectionString);
+                        }
+                        else if (Flag == 2)
+                        {
+                            Dttsinstance = new SqlConnection(connectionString);
+                        }
+                        else if (Flag == 3)
+                        {
+                            Saudiinstance = new SqlConnection(connectionString);
+                        }
+                        else if (Flag == 4)
+                        {
+                            Syrianinstance = new SqlConnection(connectionString);
+                        }
+                    }
+                    if (Flag == 1)
+                        instance = Vertexinstance;
+                    else if (Flag == 2)
+                        instance = Dttsinstance;
+                    else if(Flag == 3)
+                        instance = Saudiinstance;
+                    else if(Flag == 4)
+                        instance = Syrianinstance;
+
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("connection login faild " + ex.Message, Array.Empty<object>());
+            }
+            return instance;
+        }
+
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace TalreRo.DataModel.Models
+{
+    [Table("mnruserobject")]
+    public class DaldatraUserObject
+    {
+        [Required] public Guid ID { get; set; }
+        public int Number { get; set; }
+        [Required] public Guid UserID { get; set; }
+        [Required] public int Object { get; set; }
+        public Guid TypeID { get; set; }
+        public int? Open { get; set; }
+        public int? Add { get; set; }
+        public int? Edit { get; set; }
+        public int? Delete { get; set; }
+        public int? Browse { get; set; }
+        public int? Print { get; set; }
+        public int? Type { get; set; }
+        public int? BrowsPost { get; set; }
+        public int? AddPost { get; set; }
+        public int? EditPost { get; set; }
+        public int? DeletePost { get; set; }
+        public int? PrintPost { get; set; }
+        public int? Post { get; set; }
+        public int? GenEntry { get; set; }
+        public int? PostEntry { get; set; }
+        public int? ReadPrice { get; set; }
+        public int? ChangePrice { get; set; }
+        public int? Sms { get; set; }
+        public int? BCheck { get; set; }
+
+        public DaldatraUsers User { get; set; } = new DaldatraUsers();
+    }
+}
