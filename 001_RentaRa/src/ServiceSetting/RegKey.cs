@@ -3,6 +3,7 @@ using System.IO;
 using ClassLibrary;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace ServiceSetting
 {
@@ -100,6 +101,45 @@ namespace ServiceSetting
             }
             return fileContent;
         }
+        public static string ReadFile(ILogger _logger, string pFilePath)
+        {
+            string fileContent = "";
+            try
+            {
+                fileContent = ReadFile(pFilePath);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("RegKey : " + ex.Message);
+            }
+            return fileContent;
+        }
+
+        public void Write(ILogger _logger, int Flag, string pFilePath, SynchTimeInfo SynchTimeInfoObj)
+        {
+            try
+            {
+                if (Flag == (int)SynchTypeEnum.Export)
+                {
+                    SynchTimeInfoObj.SuccessExportLastRunTime = DateTime.Now;
+                }
+                else if (Flag == (int)SynchTypeEnum.Import)
+                {
+                    SynchTimeInfoObj.SuccessImportLastRunTime = DateTime.Now;
+                }
+                else
+                {
+                    SynchTimeInfoObj.FailedLastRunTime = DateTime.Now;
+                }
+                jsonfile = JsonConvert.SerializeObject(SynchTimeInfoObj, Formatting.Indented, new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm" });
+                File.WriteAllText(pFilePath, jsonfile);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("RegKey : " + ex.Message);
+            }
+        }
+
         public void SaveUserInfo(UserInfoDTO UserInfoobj, string FilePath)
         {
             try

@@ -31,7 +31,7 @@ namespace StoreService
 
                     CultureInfo englishCulture = new CultureInfo("en-US");
 
-                    string logPath = @"C:\Program Files (x86)\Almanara Integration/Logs/";
+                    string logPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "/Logs/";
                     logPath += string.Format("log{0}.txt", DateTime.Now.ToString("yyyy-MM-dd", englishCulture));
 
                     Logger serilogLogger = new LoggerConfiguration()

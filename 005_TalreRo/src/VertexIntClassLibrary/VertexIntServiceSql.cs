@@ -28,7 +28,7 @@ namespace VertexIntClassLibrary
                     {
                         SettingData.BaseDomain = reader["Company"].ToString();
                         SettingData.Token = reader["TokenAPI"].ToString();
-                        SettingData.MnaraMatRef = int.Parse(reader["MatReference"].ToString());
+                        SettingData.SeltevelMatRef = int.Parse(reader["MatReference"].ToString());
                         SettingData.VrtxMatRef = int.Parse(reader["ProductReference"].ToString());
                         SettingData.MatPrice = int.Parse(reader["MatPrice"].ToString());
                         SettingData.VrtxUPC = int.Parse(reader["VrtxUPC"].ToString());

@@ -165,6 +165,7 @@ namespace RentaRa.Resources
       this.ErrorMsg.TabIndex = 2;
       this.ErrorMsg.Text = "Error Msg";
       this.ErrorMsg.UseVisualStyleBackColor = false;
+      this.ErrorMsg.Click += new System.EventHandler(this.ErrorMsg_Click);
       // 
       // ServiceDate
       // 
@@ -188,6 +189,7 @@ namespace RentaRa.Resources
       this.LoginPanel.Name = "LoginPanel";
       this.LoginPanel.Size = new System.Drawing.Size(709, 69);
       this.LoginPanel.TabIndex = 1;
+      this.LoginPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.LoginPanel_Paint);
       // 
       // label1
       // 
@@ -371,6 +373,7 @@ namespace RentaRa.Resources
       this.Refreshbutton.TabIndex = 10;
       this.Refreshbutton.Text = "service status refresh";
       this.Refreshbutton.UseVisualStyleBackColor = false;
+      this.Refreshbutton.Click += new System.EventHandler(this.Refreshbutton_Click);
       // 
       // ImportTime
       // 

@@ -140,10 +140,10 @@ namespace RentaRa.Resources
         ExportTime.SelectedIndex = JsonSettingInfo.FormInfo.ExportTime >= 0 ? JsonSettingInfo.FormInfo.ExportTime : 0;
         ImportTime.SelectedIndex = JsonSettingInfo.FormInfo.ImportTime >= 0 ? JsonSettingInfo.FormInfo.ImportTime : 0;
 
-        ExportStartTime.Text = JsonSettingInfo.FormInfo.ExportStartTime.ToString();
-        ExportEndTime.Text = JsonSettingInfo.FormInfo.ExportEndTime.ToString();
-        ImportStartTime.Text = JsonSettingInfo.FormInfo.ImportStartTime.ToString();
-        ImportEndTime.Text = JsonSettingInfo.FormInfo.ImportEndTime.ToString();
+        SetTime(ExportStartTime, JsonSettingInfo.FormInfo.ExportStartTime);
+        SetTime(ExportEndTime, JsonSettingInfo.FormInfo.ExportEndTime);
+        SetTime(ImportStartTime, JsonSettingInfo.FormInfo.ImportStartTime);
+        SetTime(ImportEndTime, JsonSettingInfo.FormInfo.ImportEndTime);
 
         ConnectionType.Checked = JsonSettingInfo.FormInfo.ConnectionType;
 
@@ -194,6 +194,15 @@ namespace RentaRa.Resources
         MessageBox.Show(ex.Message);
       }
 
+    }
+
+    // the picker's Text takes only its own "hh:mm tt" form under Mono; the file keeps the time of day
+    private static void SetTime(DateTimePicker picker, string time)
+    {
+      if (TimeSpan.TryParse(time, out TimeSpan timeOfDay))
+      {
+        picker.Value = DateTime.Today + timeOfDay;
+      }
     }
 
     #endregion
@@ -345,7 +354,10 @@ namespace RentaRa.Resources
 
       SynchTimeInfoObj = JsonConvert.DeserializeObject<ClassLibrary.SynchTimeInfo>(ServiceSetting.RegKey.ReadFile(_ZidHistoryFilePath));
 
-      int resultdate = DateTime.Compare(SynchTimeInfoObj.SuccessExportLastRunTime ?? new DateTime(1980, 1, 1), SynchTimeInfoObj.FailedLastRunTime ?? new DateTime(1980, 1, 1));
+      DateTime maxdate = DateTime.Compare(SynchTimeInfoObj.SuccessExportLastRunTime ?? new DateTime(1980, 1, 1), SynchTimeInfoObj.SuccessImportLastRunTime ?? new DateTime(1980, 1, 1)) > 0
+                              ? SynchTimeInfoObj.SuccessExportLastRunTime ?? new DateTime(1980, 1, 1)
+                              : SynchTimeInfoObj.SuccessImportLastRunTime ?? new DateTime(1980, 1, 1);
+      int resultdate = DateTime.Compare(maxdate, SynchTimeInfoObj.FailedLastRunTime ?? new DateTime(1980, 1, 1));
 
       if (resultdate == -1)
       {
@@ -356,7 +368,7 @@ namespace RentaRa.Resources
       else if (resultdate == 1)
       {
         ServiceStatusImage.Image = Properties.Resources.Green;
-        ServiceDate.Text = SynchTimeInfoObj.SuccessExportLastRunTime.ToString();
+        ServiceDate.Text = maxdate.ToString();
         ErrorMsg.Visible = false;
       }
       else if (resultdate == 0)

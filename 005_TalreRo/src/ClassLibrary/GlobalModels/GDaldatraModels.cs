@@ -1,9 +1,13 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
-using ClassLibrary.Datamodel;
 
 namespace ClassLibrary.GlobalModels
 {
+    public class Daldatra
+    {
+        public System.Guid ID { get; set; }
+    }
+
     [Table("daldatraBill")]
     public class DaldatraBill : Daldatra
     {
@@ -64,6 +68,17 @@ namespace ClassLibrary.GlobalModels
         public double? ItemsDisc2 { get; set; }
         public string EFaturaNumber { get; set; }
         public DateTime? UpdatedAt { get; set; }
+    }
+
+
+    [Table("daldatraMaterial")]
+    public class DaldatraMaterial : Daldatra
+    {
+        public int DefUnit { get; set; }
+        public double Unit2Rate { get; set; }
+        public double Unit3Rate { get; set; }
+        public double Unit4Rate { get; set; }
+        public double Unit5Rate { get; set; }
     }
 
 

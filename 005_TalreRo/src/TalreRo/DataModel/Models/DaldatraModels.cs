@@ -6,12 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace TalreRo.DataModel.Models
 {
-	public class Daldatra
-	{
-		public System.Guid ID { get; set; }
-
-
-	}
 	/// <summary>
 	/// 	<data table="DaldatraAcc" code="col.ZoomField != '' ? getValue(col.ZoomField) : getStrField(row,col.Name)" />
 	/// </summary>

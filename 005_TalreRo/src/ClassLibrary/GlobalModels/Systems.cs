@@ -1,0 +1,13 @@
+namespace ClassLibrary.GlobalModels.Systems
+{
+    public class Shortcuts1
+    {
+        public enum SystemSource
+        {
+            VertexSystem = 1,
+            DTTS = 2,
+            SaudiSystem = 3,
+            SyrianSystem = 4
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VertexIntClassLibrary
+{
+    public class ProductStore
+    {
+    }
+}
