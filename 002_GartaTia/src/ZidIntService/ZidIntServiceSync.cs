@@ -88,7 +88,11 @@ namespace ZidIntService
                             break;
                     }
 
-                    ClassLibrary.Utility.CompareDateTime(DateTime.Now, _UserInfoObj.SettingInfoList[8].FormInfo.ImportStartTime.ToString(), _UserInfoObj.SettingInfoList[8].FormInfo.ImportEndTime);
+                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(DateTime.Now, _UserInfoObj.SettingInfoList[8].FormInfo.ImportStartTime.ToString(), _UserInfoObj.SettingInfoList[8].FormInfo.ImportEndTime);
+                    if (DateTime.Now <= SuccessImportLastRunTime || !IsWithinRange)
+                    {
+                        return;
+                    }
 
                     _logger.LogInformation("ZidIntService : start Zid import");
 
@@ -99,6 +103,7 @@ namespace ZidIntService
                     else
                     {
                         _logger.LogError("ZidIntService : end Zid import error appear orthere areno data  ");
+                        regKeyobj.Write(_logger, 2, ZidHistoryFilePath, SynchTimeInfoObj);
                     }
 
                     _logger.LogInformation("ZidIntService : end Zid import");
@@ -207,6 +212,10 @@ namespace ZidIntService
                 {
                     _logger.LogError("ZidIntService : Zid import open connection faild");
                     successimport = false;
+                }
+                else
+                {
+                    successimport = true;
                 };
 
                 ZidServiceApi._logger = ZidIntServiceQuery._logger = _logger;
