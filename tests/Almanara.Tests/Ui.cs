@@ -32,22 +32,44 @@ namespace Almanara.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         }
 
-        public static List<string> Run(Action body)
+        private static List<string> _messages = new List<string>();
+        private static readonly Lazy<Control> UiThread = new Lazy<Control>(() =>
         {
-            List<string> messages = new List<string>();
-            Exception failure = null;
+            // one UI thread for the whole run, as the program has
+            Control invoker = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
+                invoker = new Control();
+                invoker.CreateControl();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                        _messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
                         form.Close();
                     }
                 };
                 timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            return invoker;
+        });
+
+        public static List<string> Run(Action body)
+        {
+            List<string> messages = new List<string>();
+            _messages = messages;
+            Exception failure = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            UiThread.Value.BeginInvoke(new Action(() =>
+            {
                 try
                 {
                     body();
@@ -56,11 +78,9 @@ namespace Almanara.Tests
                 {
                     failure = ex;
                 }
-                timer.Stop();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "the window did not finish");
+                done.Set();
+            }));
+            Assert.True(done.WaitOne(120000), "the window did not finish");
             if (failure != null)
             {
                 throw new Exception("UI: " + failure.Message, failure);
