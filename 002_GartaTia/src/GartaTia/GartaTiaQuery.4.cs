@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net.Sockets;
 using CommonDll;
 using ClassLibrary.GlobalModels;
-using ClassLibrary.GlobalRepo;
-using ClassLibrary.Migrations;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using CYVATRAIntegration.Models;

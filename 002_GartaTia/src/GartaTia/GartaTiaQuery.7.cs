@@ -1,14 +1,9 @@
 #pragma warning disable 8602
 
-using ClassLibrary.GlobalClasses;
 using ClassLibrary.GlobalModels;
 using CommonDll;
-using GartaTia.Mapper;
-using CYVATRAIntegration.BILLS;
-using CYVATRAIntegration.ChangeRequest;
 using CYVATRAIntegration.Models;
 using CYVATRAIntegration.ViewModels;
-using CYVATRAIntegration.ZraMarom;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace GartaTiaApi
     public class CYVATRAServiceApi
     {
         string BaseURL = "https://localhost:44359/api/data";
-        public static Api api1 = new Api();
+        public static Apis api1 = new Apis();
 
         public async Task<List<CYVATRAIntegration.ViewModels.CyvatraToDaldatraViewModel>> CyvatraToDaldatra(ILogger _logger)
         {

@@ -19,7 +19,7 @@ namespace GartaTiaApi
 
         public string Token = "";
 
-        public static Api api1 = new Api();
+        public static Apis api1 = new Apis();
 
 
         public async Task<RequestResult> CyvatraToDaldatra(ILogger _logger)

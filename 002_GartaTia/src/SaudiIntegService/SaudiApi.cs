@@ -22,8 +22,8 @@ namespace SaudiIntegService
 
         public List<Tuple<string, string>> Headers = new List<Tuple<string, string>>();
 
-        public static SaudiIntClassLibrary.ComplianceResponse ComplianceResponse = new SaudiIntClassLibrary.ComplianceResponse();
-        public static SaudiIntClassLibrary.ComplianceResponse csidsResponse = new SaudiIntClassLibrary.ComplianceResponse();
+        public static EinvoiceService.ViewsDataModel.ComplianceResponseViewDataModel ComplianceResponse = new EinvoiceService.ViewsDataModel.ComplianceResponseViewDataModel();
+        public static EinvoiceService.ViewsDataModel.ComplianceResponseViewDataModel csidsResponse = new EinvoiceService.ViewsDataModel.ComplianceResponseViewDataModel();
         public async Task<string> ApiAuth(ILogger _logger, UserInfoDTO UserInfoobj)
         {
             var response = "";

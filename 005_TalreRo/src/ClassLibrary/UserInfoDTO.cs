@@ -16,6 +16,8 @@ namespace ClassLibrary
     {
         public string userName { get; set; } = "";
         public string password { get; set; } = "";
+        public int periodType { get; set; }
+        public int period { get; set; }
     }
 
     public class ZidOAuth2
@@ -45,6 +47,7 @@ namespace ClassLibrary
         public string ImportStartTime { get; set; } = "";
         public string ImportEndTime { get; set; } = "";
         public bool ConnectionType { get; set; }
+        public string CompanyName { get; set; } = "";
     }
 
     public class SynchTimeInfo

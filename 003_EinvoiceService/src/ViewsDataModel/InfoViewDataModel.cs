@@ -1,0 +1,6 @@
+namespace EinvoiceService.ViewsDataModel
+{
+    public class InfoViewDataModel
+    {
+    }
+}

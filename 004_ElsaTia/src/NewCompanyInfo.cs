@@ -1,0 +1,6 @@
+namespace ElsaTia
+{
+    public class NewCompanyInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TalreRo.DataModel.Models
+{
+    public class DaldatraWarranty
+    {
+    }
+}
