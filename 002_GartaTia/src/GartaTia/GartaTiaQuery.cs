@@ -139,7 +139,7 @@ namespace GartaTia
                             Mat.ExSMask2 = rs.FldAsBigint("ExSMask2");
                             Mat.Whole4 = rs.FldAsDouble("Whole4");
                             Mat.CollectOneLevel = rs.FldAsBool("CollectOneLevel");
-                            Mat.ClassID = rs.FldAsGUID("ClassID");
+                            Mat.ClassId = rs.FldAsGUID("ClassID");
                             Mat.Criteria = rs.FldAsDouble("Criteria");
                             Mat.UpdatedAt = rs.FldAsDate("UpdatedAt");
                             daldatraMatList.Add(Mat);
