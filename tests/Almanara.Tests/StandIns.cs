@@ -64,7 +64,7 @@ namespace Almanara.Tests
         }
 
         // The settings file beside the program with the Zid page (entry 8) pointing at this SQL Server stand-in.
-        public void WriteSettings(string server, string database, string importStart = "00:00:00", string importEnd = "23:59:59")
+        public void WriteSettings(string server, string database, string importStart = "00:00:00", string importEnd = "23:59:59", int importTime = 0, int importInterval = 0)
         {
             string path = Ui.ProgramFile("Setting.json");
             ServiceSetting.RegKey regKey = new ServiceSetting.RegKey();
@@ -77,6 +77,8 @@ namespace Almanara.Tests
             form.DbSql = database;
             form.ImportStartTime = importStart;
             form.ImportEndTime = importEnd;
+            form.ImportTime = importTime;
+            form.ImportSyncInterval = importInterval;
             regKey.SaveUserInfo(info, path);
         }
 

@@ -40,10 +40,10 @@ namespace Almanara.Tests
             })));
         }
 
-        private void RunTick(string accessToken, string authorization, string importStart = "00:00:00", string importEnd = "23:59:59")
+        private void RunTick(string accessToken, string authorization, string importStart = "00:00:00", string importEnd = "23:59:59", int importTime = 0, int importInterval = 0)
         {
             _standIns.Execute("INSERT INTO daldatraVertexSetting (ID, Company, TokenAPI, ApiAuthorization) VALUES ('" + Guid.NewGuid() + "', '" + _standIns.ZidAddress + "', '" + accessToken + "', '" + authorization + "')");
-            _standIns.WriteSettings(_standIns.ServerName, StandIns.Catalog, importStart, importEnd);
+            _standIns.WriteSettings(_standIns.ServerName, StandIns.Catalog, importStart, importEnd, importTime, importInterval);
             UserInfoDTO userInfo = new ServiceSetting.RegKey().ReadJsonInfo(Ui.ProgramFile("Setting.json"), NullLogger.Instance);
             ZidIntServiceSync.ZidServiceIntSyncExport(_history, NullLogger.Instance, userInfo).Wait();
             ZidIntServiceSync.ZidServiceIntSyncImport(_history).Wait();
@@ -99,6 +99,18 @@ namespace Almanara.Tests
 
             Assert.Equal(1, Convert.ToInt32(_standIns.Scalar("SELECT COUNT(*) FROM daldatraCust")));
             Assert.False(File.Exists(_history));
+        }
+
+        [Fact]
+        public void B2_ImportNotDueBeforeItsInterval_NothingRuns()
+        {
+            new ServiceSetting.RegKey().Write(NullLogger.Instance, 1, _history, new SynchTimeInfo());
+            DateTime? lastImport = History().SuccessImportLastRunTime;
+            Tuple<string, string> tokens = _standIns.SignIn();
+            RunTick(tokens.Item1, tokens.Item2, importTime: 1, importInterval: 1);
+
+            Assert.Equal(1, Convert.ToInt32(_standIns.Scalar("SELECT COUNT(*) FROM daldatraCust")));
+            Assert.Equal(lastImport, History().SuccessImportLastRunTime);
         }
     }
 }
