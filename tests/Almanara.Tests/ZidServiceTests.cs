@@ -6,6 +6,9 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using ZidIntService;
@@ -40,10 +43,10 @@ namespace Almanara.Tests
             })));
         }
 
-        private void RunTick(string accessToken, string authorization, string importStart = "00:00:00", string importEnd = "23:59:59", int importTime = 0, int importInterval = 0)
+        private void RunTick(string accessToken, string authorization, string importStart = "00:00:00", string importEnd = "23:59:59", int importTime = 0, int importInterval = 0, string server = null)
         {
             _standIns.Execute("INSERT INTO daldatraVertexSetting (ID, Company, TokenAPI, ApiAuthorization) VALUES ('" + Guid.NewGuid() + "', '" + _standIns.ZidAddress + "', '" + accessToken + "', '" + authorization + "')");
-            _standIns.WriteSettings(_standIns.ServerName, StandIns.Catalog, importStart, importEnd, importTime, importInterval);
+            _standIns.WriteSettings(server ?? _standIns.ServerName, StandIns.Catalog, importStart, importEnd, importTime, importInterval);
             UserInfoDTO userInfo = new ServiceSetting.RegKey().ReadJsonInfo(Ui.ProgramFile("Setting.json"), NullLogger.Instance);
             ZidIntServiceSync.ZidServiceIntSyncExport(_history, NullLogger.Instance, userInfo).Wait();
             ZidIntServiceSync.ZidServiceIntSyncImport(_history).Wait();
@@ -67,6 +70,7 @@ namespace Almanara.Tests
             Assert.Equal(7, Convert.ToInt32(_standIns.Scalar("SELECT MAX(Number) FROM daldatraCust")));
             Assert.NotNull(History().SuccessImportLastRunTime);
             Assert.Null(History().FailedLastRunTime);
+            Assert.False(ZidIntServiceQuery.connection.IsOpen());
 
             Color status = Color.Empty;
             Ui.Run(() =>
@@ -81,6 +85,18 @@ namespace Almanara.Tests
         }
 
         [Fact]
+        public void B2_SellBillsOnWithoutBillStatuses_CustomersImported_ImportTimeRecorded()
+        {
+            _standIns.Execute("UPDATE daldatraVertexImport SET bSellBill = 1");
+            Tuple<string, string> tokens = _standIns.SignIn();
+            RunTick(tokens.Item1, tokens.Item2);
+
+            Assert.Equal(7, Convert.ToInt32(_standIns.Scalar("SELECT COUNT(*) FROM daldatraCust")));
+            Assert.NotNull(History().SuccessImportLastRunTime);
+            Assert.Null(History().FailedLastRunTime);
+        }
+
+        [Fact]
         public void B2_TokenRefusedByZid_FailureRecorded_NothingAdded()
         {
             RunTick("not-issued", "not-issued");
@@ -88,6 +104,19 @@ namespace Almanara.Tests
             Assert.Equal(1, Convert.ToInt32(_standIns.Scalar("SELECT COUNT(*) FROM daldatraCust")));
             Assert.NotNull(History().FailedLastRunTime);
             Assert.Null(History().SuccessImportLastRunTime);
+        }
+
+        [Fact]
+        public void B2_DatabaseServerNeverAnswers_ImportGivesUp_FailureRecorded()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            Task tick = Task.Run(() => RunTick("not-issued", "not-issued", server: "127.0.0.1," + ((IPEndPoint)silent.LocalEndpoint).Port));
+            bool ended = tick.Wait(TimeSpan.FromSeconds(60));
+            silent.Stop();
+
+            Assert.True(ended);
+            Assert.NotNull(History().FailedLastRunTime);
         }
 
         [Fact]

@@ -80,18 +80,22 @@ public class ArchiveService : DataService.IArchiveService
         catch (InvalidFormatException ex)
         {
             _logger.LogError("ArchiveService : " + ex, "Invalid RAR format or corrupted archive.");
+            return null;
         }
         catch (CryptographicException ex)
         {
             _logger.LogError("ArchiveService : " + ex, "Wrong password or encryption error.");
+            return null;
         }
         catch (FileNotFoundException ex)
         {
             _logger.LogError("ArchiveService : " + ex, "RAR file not found: {RarFilePath}", rarFilePath);
+            return null;
         }
         catch (Exception ex)
         {
             _logger.LogError("ArchiveService : " + ex, "Unexpected error reading RAR file.");
+            return null;
         }
 
         return terminalIds;

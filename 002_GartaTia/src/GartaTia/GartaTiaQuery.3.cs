@@ -74,7 +74,7 @@ namespace GartaTia
 
             try
             {
-                string strSql = "SELECT\u00A0 billi.*\u00A0\u00A0 FROM\u00A0 daldatraBill\u00A0 bill\u00A0\u00A0 INNER JOIN\u00A0 daldatraBillItem billi ON bill.ID =billi.daldatraBillID\u00A0 WHERE bill.UpdatedAt > '2023-02-16 16:06'\u00A0 ORDER BY billi.Number";
+                string strSql = "SELECT\u00A0 billi.*\u00A0\u00A0 FROM\u00A0 daldatraBill\u00A0 bill\u00A0\u00A0 INNER JOIN\u00A0 daldatraBillItem billi ON bill.ID =billi.daldatraBillID\u00A0 WHERE bill.UpdatedAt > '" + SuccessExportLastRunTime.ToString("yyyy-MM-dd HH:mm") + "'\u00A0 ORDER BY billi.Number";
 
                 using (var command = new MSQLCommand(connection, strSql))
                 {

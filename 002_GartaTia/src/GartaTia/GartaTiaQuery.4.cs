@@ -405,7 +405,7 @@ namespace GartaTia
                             obj.bShwUnitTarget = sqlRecSet.FldAsInt("bShwUnitTarget");
                             obj.Prefix = sqlRecSet.FldAsStr("Prefix");
                             obj.AllowAddNS = sqlRecSet.FldAsInt("AllowAddNS");
-                            obj.showNS = sqlRecSet.FldAsInt("AllowAddNS");
+                            obj.showNS = sqlRecSet.FldAsInt("showNS");
                             obj.showInvent = sqlRecSet.FldAsInt("showInvent");
                             obj.showQuestion = sqlRecSet.FldAsInt("showQuestion");
                             obj.showRackPor = sqlRecSet.FldAsInt("showRackPor");

@@ -591,59 +591,60 @@ namespace GartaTia
                 {
                     for (int i = 0; i < CyvatraToMnrobj.BillList.Count; i++)
                     {
-                        AddBill(CyvatraToMnrobj.BillList[i], trans, connection);
+                        if (!AddBill(CyvatraToMnrobj.BillList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.BillItemList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.BillItemList.Count; i++)
                     {
-                        AddBillItem(CyvatraToMnrobj.BillItemList[i], trans, connection);
+                        if (!AddBillItem(CyvatraToMnrobj.BillItemList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.BillDiscList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.BillDiscList.Count; i++)
                     {
-                        AddBillDisc(CyvatraToMnrobj.BillDiscList[i], trans, connection);
+                        if (!AddBillDisc(CyvatraToMnrobj.BillDiscList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.AndBillList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.AndBillList.Count; i++)
                     {
-                        AddAndBill(CyvatraToMnrobj.AndBillList[i], trans, connection);
+                        if (!AddAndBill(CyvatraToMnrobj.AndBillList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.AndBillItemList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.AndBillItemList.Count; i++)
                     {
-                        AddAndBillIem(CyvatraToMnrobj.AndBillItemList[i], trans, connection);
+                        if (!AddAndBillIem(CyvatraToMnrobj.AndBillItemList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.BillPayList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.BillPayList.Count; i++)
                     {
-                        AddBillPay(CyvatraToMnrobj.BillPayList[i], trans, connection);
+                        if (!AddBillPay(CyvatraToMnrobj.BillPayList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.BillSNList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.BillSNList.Count; i++)
                     {
-                        AddBillSN(CyvatraToMnrobj.BillSNList[i], trans, connection);
+                        if (!AddBillSN(CyvatraToMnrobj.BillSNList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.SNStoreList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.SNStoreList.Count; i++)
                     {
-                        AddSNStore(CyvatraToMnrobj.SNStoreList[i], trans, connection);
+                        if (!AddSNStore(CyvatraToMnrobj.SNStoreList[i], trans, connection)) return Result;
                     }
                 }
                 trans.Commit();
+                Result = true;
             }
             catch (Exception ex)
             {

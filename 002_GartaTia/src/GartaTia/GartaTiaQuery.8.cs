@@ -42,6 +42,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraBill " + ex.Message + "where id  " + Bill.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -80,6 +81,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraBillitem " + ex.Message + "where id  " + BillItem.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -107,6 +109,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraBillDisc " + ex.Message + "where id  " + BillDisc.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -132,7 +135,7 @@ namespace GartaTia
                     sql = sql + ",'" + AndBill.VisitID + "',";
                     sql = sql + " " + AndBill.VAT + ", '" + AndBill.TimeIn + "'," + AndBill.IsPosted + "," + AndBill.Flag + ",'" + SqlText(AndBill.ENotes) + "'";
                     sql = sql + ",'" + SqlText(AndBill.DNotes) + "'," + AndBill.Debit + "";
-                    sql = sql + "," + AndBill.Credit + ",'" + AndBill.PayType + "'";
+                    sql = sql + "," + AndBill.Credit + ",'" + SqlText(AndBill.PayNotes) + "'";
                     sql = sql + ",'" + SqlText(AndBill.Class) + "','" + SqlText(AndBill.Str1) + "','" + SqlText(AndBill.Str2) + "'";
                     sql = sql + ",'" + SqlText(AndBill.Str3) + "','" + SqlText(AndBill.Str4) + "','" + SqlText(AndBill.Str5) + "'";
                     sql = sql + ",'" + AndBill.UpdatedAt + "')";
@@ -145,6 +148,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  DaldatraAndBill " + ex.Message + "where id  " + AndBill.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -184,6 +188,7 @@ namespace GartaTia
 
                 _logger.LogError("GartaTiaSqlQuery : insert into  DaldatraAndBillItem " + ex.Message + "where id  " + AndBillItem.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -213,6 +218,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  DaldatraBillPay " + ex.Message + "where id  " + BillPay.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -241,6 +247,7 @@ namespace GartaTia
 
                 _logger.LogError("GartaTiaSqlQuery : insert into  DaldatraBillSN " + ex.Message + "where id  " + BillSN.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -266,6 +273,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  DaldatraSNStore " + ex.Message + "where id  " + SNStore.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }
@@ -280,31 +288,32 @@ namespace GartaTia
                 {
                     for (int i = 0; i < CyvatraToMnrobj.EntryList.Count; i++)
                     {
-                        AddEntry(CyvatraToMnrobj.EntryList[i], trans, connection);
+                        if (!AddEntry(CyvatraToMnrobj.EntryList[i], trans, connection)) return result;
                     }
                 }
                 if (CyvatraToMnrobj.EntryItemList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.EntryItemList.Count; i++)
                     {
-                        AddEntryItem(CyvatraToMnrobj.EntryItemList[i], trans, connection);
+                        if (!AddEntryItem(CyvatraToMnrobj.EntryItemList[i], trans, connection)) return result;
                     }
                 }
                 if (CyvatraToMnrobj.PayList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.PayList.Count; i++)
                     {
-                        AddPay(CyvatraToMnrobj.PayList[i], trans, connection);
+                        if (!AddPay(CyvatraToMnrobj.PayList[i], trans, connection)) return result;
                     }
                 }
                 if (CyvatraToMnrobj.PayTermList != null)
                 {
                     for (int i = 0; i < CyvatraToMnrobj.PayTermList.Count; i++)
                     {
-                        AddPayTerm(CyvatraToMnrobj.PayTermList[i], trans, connection);
+                        if (!AddPayTerm(CyvatraToMnrobj.PayTermList[i], trans, connection)) return result;
                     }
                 }
                 trans.Commit();
+                result = true;
             }
             catch (Exception ex)
             {
@@ -334,6 +343,7 @@ namespace GartaTia
 
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraEntry " + ex.Message + "where id  " + Entry.ID);
                 transaction.Rollback();
+                return false;
             }
             return true;
         }

@@ -37,6 +37,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraEntryItem " + ex.Message + "where id  " + EntryItem.ID.ToString());
                 transaction.Rollback();
+                return false;
 
             }
 
@@ -67,6 +68,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraPay " + ex.Message + "where id  " + Pay.ID.ToString());
                 transaction.Rollback();
+                return false;
 
             }
 
@@ -96,6 +98,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraPayTerm " + ex.Message + "where id  " + PayTerm.ID.ToString());
                 transaction.Rollback();
+                return false;
 
             }
 
@@ -115,10 +118,11 @@ namespace GartaTia
                 {
                     for (int i = 0; i < CyvatraToMnrobj.LogFileList.Count; i++)
                     {
-                        AddLogFile(CyvatraToMnrobj.LogFileList[i], transaction, connection);
+                        if (!AddLogFile(CyvatraToMnrobj.LogFileList[i], transaction, connection)) return success;
                     }
                 }
                 transaction.Commit();
+                success = true;
             }
             catch (Exception ex)
             {
@@ -150,6 +154,7 @@ namespace GartaTia
             {
                 _logger.LogError("GartaTiaSqlQuery : insert into  daldatraLogFile " + ex.Message + "where id  " + LogFile.ID.ToString());
                 transaction.Rollback();
+                return false;
 
             }
 

@@ -195,7 +195,7 @@ namespace ZidIntService
                         + ";Integrated Security=" + connectionTypeResult
                         + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[8].FormInfo.Username +
                         ";Password= '" + pass + "' ;;Max Pool Size = 80"
-                        + ";Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        + ";Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace ZidIntService
                         + ";Initial Catalog=" + _UserInfoObj.SettingInfoList[8].FormInfo.DbSql
                         + ";Integrated Security=" + connectionTypeResult + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[8].FormInfo.Username +
                         ";Password= '" + pass + "' ;;Max Pool Size = 80"
-                        + ";Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        + ";Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                 }
 
                 ZidSinstance_Connection = new CommonDll.MSQLConnection(con);
@@ -271,11 +271,12 @@ namespace ZidIntService
                     if (importData.bReturnBill == true)
                         ClassLibrary.Utility.GetmnrBillType(_logger, importData, 1, ZidSinstance_Connection); // import ZId return Invoices from API
 
-                    if (ZidServiceApi.BillStatusList.Count == 0)
+                    if (ZidServiceApi.BillStatusList == null || ZidServiceApi.BillStatusList.Count == 0)
                     {
                         ZidSinstance_Connection.Close();
                     }
                 }
+                ZidSinstance_Connection.Close();
             }
             catch (Exception ex)
             {

@@ -15,7 +15,7 @@ namespace EinvoiceService.ViewsDataModel
         public List<string> Errors { get; set; } = new List<string>();
         public List<string> Warns { get; set; } = new List<string>();
         public static ApiResponse<T> SuccessResult(T data, string message = "") =>
-            new ApiResponse<T> { Success = true, Message = message };
+            new ApiResponse<T> { Success = true, Message = message, Data = new List<T> { data } };
 
         public static ApiResponse<T> Failure(string message) =>
             new ApiResponse<T> { Success = false, Message = message };

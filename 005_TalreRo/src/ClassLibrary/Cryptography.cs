@@ -8,16 +8,18 @@ namespace ClassLibrary
 {
     public static class Cryptography
     {
-        private static readonly byte[] Salt = Encoding.ASCII.GetBytes("Almanara.Integration");
-        private const string SecurityKey = "Almanara Integration settings key";
+        // The key is made at random on this machine's first use and kept beside the settings file, not in the code.
+        private static readonly string KeyFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Setting.key");
 
         private static Aes CreateAes()
         {
             Aes aes = Aes.Create();
-            using (var keyBytes = new Rfc2898DeriveBytes(SecurityKey, Salt, 1000))
+            if (!File.Exists(KeyFilePath))
             {
-                aes.Key = keyBytes.GetBytes(32);
+                aes.GenerateKey();
+                File.WriteAllBytes(KeyFilePath, aes.Key);
             }
+            aes.Key = File.ReadAllBytes(KeyFilePath);
             return aes;
         }
 

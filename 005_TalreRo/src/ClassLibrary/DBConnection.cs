@@ -34,11 +34,11 @@ namespace ClassLibrary
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
 
                 lock (padlock)
@@ -65,11 +65,11 @@ namespace ClassLibrary
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
 
                 lock (padlock)
@@ -107,6 +107,7 @@ namespace ClassLibrary
             catch (Exception ex)
             {
                 _logger.LogError("connection login faild " + ex.Message, Array.Empty<object>());
+                return null;
             }
             return instance;
         }

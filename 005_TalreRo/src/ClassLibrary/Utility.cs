@@ -152,7 +152,7 @@ namespace ClassLibrary
         public static string GetCurrentDateTime()
         {
             var qqDateTime = DateTime.Now;
-            var str = qqDateTime.ToString();
+            var str = qqDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             string[] d = str.Split(' ');
 
             return (d[0] + " " + d[1]).Replace("AM", "").Replace("PM","").Replace("ص","").Replace("م","");
@@ -1218,7 +1218,7 @@ namespace ClassLibrary
 
                 if (DaldatraMatRef == "Barcode")
                 {
-                    myQuery = "SELECT top 1 ID FROM daldatraMaterial WHERE (  Barcode1 = '" + StoreRefernce + "'";
+                    myQuery = "SELECT top 1 ID,DefUnit,Unit2Rate,Unit3Rate,Unit4Rate,Unit5Rate FROM daldatraMaterial WHERE (  Barcode1 = '" + StoreRefernce + "'";
                     myQuery = myQuery + " AND  Barcode1  != '" + Barcode + " ')";
                     myQuery = myQuery + " OR  ( Barcode2 = '" + StoreRefernce + "'";
                     myQuery = myQuery + " AND  Barcode2  != '" + Barcode + " ' )";
@@ -1235,7 +1235,7 @@ namespace ClassLibrary
                 }
                 else
                 {
-                    myQuery = "SELECT TOP 1 ID FROM daldatraMaterial WHERE " + DaldatraMatRef + " = '" + StoreRefernce + "'";
+                    myQuery = "SELECT TOP 1 ID,DefUnit,Unit2Rate,Unit3Rate,Unit4Rate,Unit5Rate FROM daldatraMaterial WHERE " + DaldatraMatRef + " = '" + StoreRefernce + "'";
                 }
 
                 using (MSQLCommand myCommand = new MSQLCommand(connection, myQuery))
@@ -1295,7 +1295,7 @@ namespace ClassLibrary
 
                 if (DaldatraMatRef == "Barcode")
                 {
-                    myQuery = "SELECT top 1 ID FROM daldatraMaterial WHERE (  Barcode1 = '" + StoreRefernce + "'";
+                    myQuery = "SELECT top 1 ID,DefUnit,Unit2Rate,Unit3Rate,Unit4Rate,Unit5Rate FROM daldatraMaterial WHERE (  Barcode1 = '" + StoreRefernce + "'";
                     myQuery = myQuery + " AND  Barcode1  != '" + Barcode + " ')";
                     myQuery = myQuery + " OR  ( Barcode2 = '" + StoreRefernce + "'";
                     myQuery = myQuery + " AND  Barcode2  != '" + Barcode + " ' )";

@@ -466,7 +466,7 @@ namespace CommonDll
         }
         public void SetTransaction(MSQLTransaction trans)
         {
-            hCmd.Transaction = trans.hTransaction;
+            hTrans = trans;
         }
 
 

@@ -17,7 +17,7 @@ namespace TalreRo.DataModel.Models
         public Guid? AccID { get; set; }
         public Guid? CostJobID { get; set; }
         public Guid? SellmanID { get; set; }
-        public DaldatraAccAgeChart DaldatraAccAgeChart { get; set; } = new DaldatraAccAgeChart();
+        public DaldatraAccAgeChart? DaldatraAccAgeChart { get; set; }
 
 
 

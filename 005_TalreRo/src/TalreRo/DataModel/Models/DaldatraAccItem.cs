@@ -17,6 +17,6 @@ namespace TalreRo.DataModel.Models
         [NotMapped]
         public double Debit { get; set; }
         [NotMapped] public Guid TaxAccID { get; set; }
-        public DaldatraAcc DaldatraAcc { get; set; } = new DaldatraAcc();
+        public DaldatraAcc? DaldatraAcc { get; set; }
     }
 }

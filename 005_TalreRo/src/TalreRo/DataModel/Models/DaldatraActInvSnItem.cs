@@ -17,7 +17,7 @@ namespace TalreRo.DataModel.Models
         public string? ManualSn { get; set; }
         [StringLength(512)]
         public string? ActualSn { get; set; }  
-        public DaldatraActInvSn DaldatraActInvSn { get; set; } = new DaldatraActInvSn();
+        public DaldatraActInvSn? DaldatraActInvSn { get; set; }
 
     }
 }

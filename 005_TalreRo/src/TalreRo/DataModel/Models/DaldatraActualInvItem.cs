@@ -44,7 +44,7 @@ namespace TalreRo.DataModel.Models
 
 
         public int? Number { get; set; }
-        public DaldatraActualInv Parent { get; set; } = new DaldatraActualInv();
+        public DaldatraActualInv? Parent { get; set; }
 
 
     }

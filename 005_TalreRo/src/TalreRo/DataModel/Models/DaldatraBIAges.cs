@@ -16,6 +16,6 @@ namespace TalreRo.DataModel.Models
         public DateTime? Date { get; set; }
         [StringLength(512)]
         public string? Notes { get; set; }
-        public DaldatraBill DaldatraBill { get; set; } = new DaldatraBill();
+        public DaldatraBill? DaldatraBill { get; set; }
     }
 }

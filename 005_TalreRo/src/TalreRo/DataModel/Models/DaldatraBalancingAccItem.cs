@@ -21,6 +21,6 @@ namespace TalreRo.DataModel.Models
         public string? Class { get; set; }
         [StringLength(512)]
         public string? Vendor { get; set; }
-        public DaldatraBalancingAcc Parent { get; set; } = new DaldatraBalancingAcc();
+        public DaldatraBalancingAcc? Parent { get; set; }
     }
 }

@@ -47,7 +47,7 @@ namespace TalreRo.DataModel.Models
 
         [StringLength(512)]
         public string? Class { get; set; }
-        public DaldatraBill Parent { get; set; } = new DaldatraBill();
+        public DaldatraBill? Parent { get; set; }
 
     }
 }

@@ -157,7 +157,7 @@ namespace TalreRo.DataModel.Models
         public double? Tax2Ratio { get; set; }
         public double? Tax3 { get; set; }
         public double? Tax3Ratio { get; set; }
-        public DaldatraBill Parent { get; set; } = new DaldatraBill();
+        public DaldatraBill? Parent { get; set; }
 
     }
 }

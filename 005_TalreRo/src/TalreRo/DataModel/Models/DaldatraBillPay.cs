@@ -22,6 +22,6 @@ namespace TalreRo.DataModel.Models
         public Guid ContraAccID { get; set; }      //الحساب المقابل
         public string? Class { get; set; }
         public double CurrencyVal2 { get; set; }    //القيمة بعملة تسوية
-        public DaldatraBill Parent { get; set; } = new DaldatraBill();
+        public DaldatraBill? Parent { get; set; }
     }
 }

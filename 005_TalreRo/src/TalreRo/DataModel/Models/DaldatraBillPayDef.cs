@@ -24,7 +24,7 @@ namespace TalreRo.DataModel.Models
         public Guid ContraAccID { get; set; }      //الحساب المقابل
         [StringLength(512)]
         public string? Class { get; set; }
-        public DaldatraBill Parent { get; set; } = new DaldatraBill();
+        public DaldatraBill? Parent { get; set; }
 
     }
 }

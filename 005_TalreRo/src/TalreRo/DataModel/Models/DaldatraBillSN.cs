@@ -16,6 +16,6 @@ namespace TalreRo.DataModel.Models
         public string SN { get; set; } = string.Empty;
         [StringLength(512)]
         public string? Notes { get; set; }
-        public DaldatraBill DaldatraBill { get; set; } = new DaldatraBill();
+        public DaldatraBill? DaldatraBill { get; set; }
     }
 }

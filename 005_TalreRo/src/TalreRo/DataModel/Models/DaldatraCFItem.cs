@@ -21,12 +21,12 @@ namespace TalreRo.DataModel.Models
         public int? Type { get; set; }
         public bool bForced { get; set; }
         public bool bUnique { get; set; }
-        private string? defValue;
-        public string? GetDefValue() { return defValue; }
-        public void SetDefValue(string value) { defValue = value; }
+        public string? DefValue { get; set; }
+        public string? GetDefValue() { return DefValue; }
+        public void SetDefValue(string value) { DefValue = value; }
 
         [JsonIgnore]
-        public DaldatraCFGrp DaldatraCFGrp { get; set; } = new();
+        public DaldatraCFGrp? DaldatraCFGrp { get; set; }
         public ICollection<DaldatraCFItemD> DaldatraCFItemDs { get; set; } = [];
     }
 }

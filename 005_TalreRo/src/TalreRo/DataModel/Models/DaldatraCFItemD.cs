@@ -16,6 +16,6 @@ namespace TalreRo.DataModel.Models
 
         [StringLength(512)]
         public string? LatinName { get; set; }
-        public DaldatraCFItem DaldatraCFItem { get; set; } = new();
+        public DaldatraCFItem? DaldatraCFItem { get; set; }
     }
 }

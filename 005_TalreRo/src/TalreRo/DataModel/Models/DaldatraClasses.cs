@@ -96,7 +96,7 @@ public class DaldatraMatPriceChange
 	public double GeneralN5 { get; set; }
 	public double VendorN5 { get; set; }
 	public double EndUserN5 { get; set; }
-	public DaldatraMaterial DaldatraMaterial { get; set; } = new();
+	public DaldatraMaterial? DaldatraMaterial { get; set; }
 }
 [Table("mnrmatreplace")]
 public class DaldatraMatReplace
@@ -105,7 +105,7 @@ public class DaldatraMatReplace
 	public double? Number { get; set; }
 	public Guid ParentID { get; set; }
 	public Guid MatID { get; set; }
-	public DaldatraMaterial DaldatraMaterial { get; set; } = new();
+	public DaldatraMaterial? DaldatraMaterial { get; set; }
 }
 [Table("mnrmatstore")]
 public class DaldatraMatStore
@@ -120,8 +120,8 @@ public class DaldatraMatStore
 	public double? Qty5 { get; set; }
 	public double? AvgCostPrice { get; set; }
 	public DateTime? UpdatedAt { get; set; }
-	public DaldatraMaterial DaldatraMaterial { get; set; } = new();
-	public DaldatraStore DaldatraStore { get; set; } = new();
+	public DaldatraMaterial? DaldatraMaterial { get; set; }
+	public DaldatraStore? DaldatraStore { get; set; }
 }
 [Table("mnrmtfiledetail")]
 public class DaldatraMtFileDetail
@@ -134,7 +134,7 @@ public class DaldatraMtFileDetail
 	public double? ToNum { get; set; }
 	[StringLength(4000)]
 	public string Notes { get; set; }
-	public DaldatraMtFileMain DaldatraMtFileMain { get; set; } = new();
+	public DaldatraMtFileMain? DaldatraMtFileMain { get; set; }
 }
 [Table("mnrmtfilemain")]
 public class DaldatraMtFileMain
@@ -294,7 +294,7 @@ public class DaldatraOfferDetailCond
 	public int? CondType { get; set; }
 	public string CondText { get; set; }
 	public int? RelLogic { get; set; }
-	public DaldatraOfferMainCond DaldatraOfferMainCond { get; set; } = new();
+	public DaldatraOfferMainCond? DaldatraOfferMainCond { get; set; }
 }
 [Table("mnrofferdiscount")]
 public class DaldatraOfferDiscount
@@ -337,7 +337,7 @@ public class DaldatraOfferGrantItem
 	public double? Price { get; set; }
 	public int? Type { get; set; }
 	public int? GrantType { get; set; }
-	public DaldatraOfferGrant DaldatraOfferGrant { get; set; } = new();
+	public DaldatraOfferGrant? DaldatraOfferGrant { get; set; }
 }
 [Table("mnroffermaincond")]
 public class DaldatraOfferMainCond
@@ -403,7 +403,7 @@ public class DaldatraPayTerm
 	public int? Cnt { get; set; }
 	[StringLength(512)]
 	public string Notes { get; set; }
-	public DaldatraBill DaldatraBill { get; set; } = new();
+	public DaldatraBill? DaldatraBill { get; set; }
 }
 [Table("mnrpaytype")]
 public class DaldatraPayType

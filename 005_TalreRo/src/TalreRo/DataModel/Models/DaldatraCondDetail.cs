@@ -19,6 +19,6 @@ namespace TalreRo.DataModel.Models
         public string? CondText { get; set; }
         public int? RelLogic { get; set; }
 
-        public DaldatraCondMain DaldatraCondMain { get; set; } = new();
+        public DaldatraCondMain? DaldatraCondMain { get; set; }
     }
 }

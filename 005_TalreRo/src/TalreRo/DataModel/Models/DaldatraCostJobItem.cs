@@ -12,6 +12,6 @@ namespace TalreRo.DataModel.Models
         public double? Number { get; set; }
         public double Value { get; set; }
 
-        public DaldatraCostJob DaldatraCostJob { get; set; } = new();
+        public DaldatraCostJob? DaldatraCostJob { get; set; }
     }
 }

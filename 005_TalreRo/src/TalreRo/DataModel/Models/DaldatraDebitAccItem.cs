@@ -17,7 +17,7 @@ namespace TalreRo.DataModel.Models
         public string Name { get; set; }
         [StringLength(512)]
         public string LatinName { get; set; }
-        public DaldatraDebitAcc DaldatraDebitAcc { get; set; } = new DaldatraDebitAcc();
+        public DaldatraDebitAcc? DaldatraDebitAcc { get; set; }
 
     }
 }

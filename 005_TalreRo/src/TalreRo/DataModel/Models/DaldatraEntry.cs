@@ -127,7 +127,7 @@ namespace TalreRo.DataModel.Models
         [NotMapped]
         public int coType { get; set; }
 
-        public DaldatraEntry DaldatraEntry { get; set; } = new DaldatraEntry();
+        public DaldatraEntry? DaldatraEntry { get; set; }
         [NotMapped]
         public DaldatraAcc Acc_Rec { get; set; } = new DaldatraAcc();
     }

@@ -13,6 +13,6 @@ namespace TalreRo.DataModel.Models
         public Guid? CostJobID { get; set; }
         public Guid? ParentID { get; set; }
 
-        public DaldatraFavAcc DaldatraFavAcc { get; set; } = new DaldatraFavAcc();
+        public DaldatraFavAcc? DaldatraFavAcc { get; set; }
     }
 }

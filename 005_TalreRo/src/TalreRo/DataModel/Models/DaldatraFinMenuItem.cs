@@ -23,6 +23,6 @@ namespace TalreRo.DataModel.Models
         [StringLength(512)]
         public string Notes { get; set; }
 
-        public DaldatraFinMenu DaldatraFinMenu { get; set; } = new DaldatraFinMenu();
+        public DaldatraFinMenu? DaldatraFinMenu { get; set; }
     }
 }

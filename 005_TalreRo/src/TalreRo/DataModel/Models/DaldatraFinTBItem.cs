@@ -23,6 +23,6 @@ namespace TalreRo.DataModel.Models
         [StringLength(512)]
         public string Notes { get; set; }
 
-        public DaldatraFinTB DaldatraFinTB { get; set; } = new DaldatraFinTB();
+        public DaldatraFinTB? DaldatraFinTB { get; set; }
     }
 }

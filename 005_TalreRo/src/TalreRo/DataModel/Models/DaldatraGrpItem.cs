@@ -11,6 +11,6 @@ namespace TalreRo.DataModel.Models
         public Guid ParentID { get; set; }
         public Guid GrpID { get; set; }
         public double? Number { get; set; }
-        public DaldatraGrp DaldatraGrp { get; set; } = new DaldatraGrp();
+        public DaldatraGrp? DaldatraGrp { get; set; }
     }
 }

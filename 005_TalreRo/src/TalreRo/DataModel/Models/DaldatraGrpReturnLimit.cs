@@ -11,6 +11,6 @@ namespace TalreRo.DataModel.Models
         public int? Number { get; set; }
         public Guid? GrpID { get; set; }
         public double? DayCount { get; set; }
-        public DaldatraGrp DaldatraGrp { get; set; } = new DaldatraGrp();
+        public DaldatraGrp? DaldatraGrp { get; set; }
     }
 }

@@ -33,6 +33,6 @@ namespace TalreRo.DataModel.Models
         public bool Visable { get; set; }
         public Guid? CustomID { get; set; }
 
-        public DaldatraHtmlPage DaldatraHtmlPage { get; set; } = new DaldatraHtmlPage();
+        public DaldatraHtmlPage? DaldatraHtmlPage { get; set; }
     }
 }

@@ -8,6 +8,6 @@ namespace TalreRo.DataModel.Models
     {
         public Guid ID { get; set; }
         public Guid LogID { get; set; }
-        public DaldatraLogFile DaldatraLogFile { get; set; } = new DaldatraLogFile();
+        public DaldatraLogFile? DaldatraLogFile { get; set; }
     }
 }

@@ -13,6 +13,6 @@ namespace TalreRo.DataModel.Models
         public string Barcode { get; set; } = string.Empty;
         public Guid MatID { get; set; }
         public int Unit { get; set; } 
-        public DaldatraMaterial DaldatraMaterial { get; set; } = new DaldatraMaterial();
+        public DaldatraMaterial? DaldatraMaterial { get; set; }
     }
 }

@@ -16,6 +16,6 @@ namespace TalreRo.DataModel.Models
         public bool? bForced { get; set; }
         public bool? bChangeable { get; set; }
 
-        public DaldatraMaterial DaldatraMaterial { get; set; } = new DaldatraMaterial();
+        public DaldatraMaterial? DaldatraMaterial { get; set; }
     }
 }

@@ -15,6 +15,6 @@ namespace TalreRo.DataModel.Models
         public double? MinLimit { get; set; }
         public double? OrderLimit { get; set; }
         public string? Location { get; set; }
-        public DaldatraMaterial DaldatraMaterial { get; set; } = new DaldatraMaterial();
+        public DaldatraMaterial? DaldatraMaterial { get; set; }
     }
 }

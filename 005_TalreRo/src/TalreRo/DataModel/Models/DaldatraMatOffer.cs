@@ -11,6 +11,6 @@ namespace TalreRo.DataModel.Models
         public Guid ParentID { get; set; }
         public Guid GrpID { get; set; }
         public double Qty { get; set; }
-        public DaldatraMaterial DaldatraMaterial { get; set; } = new DaldatraMaterial();
+        public DaldatraMaterial? DaldatraMaterial { get; set; }
     }
 }

@@ -34,6 +34,6 @@ namespace TalreRo.DataModel.Models
         public Guid? CostJobID { get; set; }
         public Guid? SellmanID { get; set; }
 
-        public DaldatraPrfChart DaldatraPrfChart { get; set; } = new DaldatraPrfChart();
+        public DaldatraPrfChart? DaldatraPrfChart { get; set; }
     }
 }

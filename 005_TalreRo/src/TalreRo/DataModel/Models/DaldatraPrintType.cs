@@ -51,6 +51,6 @@ namespace TalreRo.DataModel.Models
         public bool? BrLeft { get; set; }
         public bool? BrBottom { get; set; }
 
-        public DaldatraPrintType DaldatraPrintType { get; set; } = new DaldatraPrintType();
+        public DaldatraPrintType? DaldatraPrintType { get; set; }
     }
 }

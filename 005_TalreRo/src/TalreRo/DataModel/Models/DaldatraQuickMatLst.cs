@@ -27,6 +27,6 @@ namespace TalreRo.DataModel.Models
         public double? Qty { get; set; }
         public int? Unit { get; set; }
 
-        public DaldatraQuickMatLst DaldatraQuickMatLst { get; set; } = new DaldatraQuickMatLst();
+        public DaldatraQuickMatLst? DaldatraQuickMatLst { get; set; }
     }
 }

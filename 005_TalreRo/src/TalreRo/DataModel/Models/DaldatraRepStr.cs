@@ -27,6 +27,6 @@ namespace TalreRo.DataModel.Models
         [StringLength(512)] public string? Str2 { get; set; }
 
         [System.Text.Json.Serialization.JsonIgnore]
-        public DaldatraRepStr DaldatraRepStr { get; set; } = new DaldatraRepStr();
+        public DaldatraRepStr? DaldatraRepStr { get; set; }
     }
 }

@@ -14,6 +14,6 @@ namespace TalreRo.DataModel.Models
         [DefaultValue(0)] public int? MinPrice { get; set; }
         [DefaultValue(0)] public double? MaxDisc { get; set; }
 
-        public DaldatraUsers User { get; set; } = new DaldatraUsers();
+        public DaldatraUsers? User { get; set; }
     }
 }

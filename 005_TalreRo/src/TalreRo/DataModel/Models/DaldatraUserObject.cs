@@ -32,6 +32,6 @@ namespace TalreRo.DataModel.Models
         public int? Sms { get; set; }
         public int? BCheck { get; set; }
 
-        public DaldatraUsers User { get; set; } = new DaldatraUsers();
+        public DaldatraUsers? User { get; set; }
     }
 }

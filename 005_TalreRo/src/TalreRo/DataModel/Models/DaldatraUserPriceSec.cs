@@ -12,6 +12,6 @@ namespace TalreRo.DataModel.Models
         public int? PriceType { get; set; }
         public int? Security { get; set; }
 
-        public DaldatraUsers User { get; set; } = new DaldatraUsers();
+        public DaldatraUsers? User { get; set; }
     }
 }
