@@ -38,6 +38,7 @@ namespace PelteNia
             else
             {
                 numbers = ActionExportData[table];
+                numbers.Add(rs.FldAsGUID("recGuid"));
                 ActionExportData[table] = numbers;
             }
 
@@ -490,9 +491,9 @@ namespace PelteNia
 
                             break;
                         case "mnrfavacc":
-                            var daldatraDskFavDrvResult = await GetData<DaldatraDskFavDrv>(Update_Insert_DataToSend[item]);
+                            var daldatraFavAccResult = await GetData<DaldatraFavAcc>(Update_Insert_DataToSend[item]);
 
-                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().DskFavDrvList = daldatraDskFavDrvResult.Item1, "DskFavDrvList", daldatraDskFavDrvResult.Item2, CurrentNumber))
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().FavAccList = daldatraFavAccResult.Item1, "FavAccList", daldatraFavAccResult.Item2, CurrentNumber))
                             {
                                 return false;
                             }
@@ -941,7 +942,7 @@ namespace PelteNia
                             x = await DeleteRows("CFItemList", Delete_DataToSend[item]);
                             break;
                         case "mnrcftypes":
-                            x = await DeleteRows("DaldatraCFTypes", Delete_DataToSend[item]);
+                            x = await DeleteRows("CFTypesList", Delete_DataToSend[item]);
                             break;
                         case "mnrbill":
                             x = await DeleteRows("BillList", Delete_DataToSend[item]);
@@ -1073,7 +1074,7 @@ namespace PelteNia
                             x = await DeleteRows("ShortKeyList", Delete_DataToSend[item]);
                             break;
                         case "mnrsmshis":
-                            x = await DeleteRows("DaldatraSmsHis", Delete_DataToSend[item]);
+                            x = await DeleteRows("SmsHisList", Delete_DataToSend[item]);
                             break;
                         case "mnrsmsstate":
                             x = await DeleteRows("SmsStateList", Delete_DataToSend[item]);
@@ -1145,11 +1146,12 @@ namespace PelteNia
                             x = await DeleteRows("EGIntOptionList", Delete_DataToSend[item]);
                             break;
                     }
+                    success = x && success;
 
 
                 }
                 Delete_DataToSend.Clear();
-                if (x)
+                if (success)
                     SaveToJson(CurrentNumber.ToString());
 
             }

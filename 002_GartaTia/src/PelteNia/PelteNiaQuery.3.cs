@@ -101,7 +101,7 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
                 var sql = "";
 
                 sql = "insert into daldatraRepTblsRecActionExport (ID,tblname,recguid,entrydate,notes,type,exported) values ('" + ID.ToString() + "','"
-             + tblname?.Replace("'", "''") + "','" + recguid.ToString() + "','" + System.DateTime.Now.ToString()
+             + tblname?.Replace("'", "''") + "','" + recguid.ToString() + "','" + System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
              + "','" + notes?.Replace("'", "''") + "'," + type.ToString() + "," + exported.ToString() + ")";
 
                 using (MSQLCommand cmd = new MSQLCommand(connection, sql))
@@ -228,6 +228,7 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
                         catch (Exception e)
                         {
                             _logger.LogError($"PelteNiaSqlQuery : error in ActionData fetching  - " + e.Message + " - " + e.InnerException);
+                            return null;
                         }
                         rs.Close();
                     }

@@ -349,8 +349,8 @@ namespace PelteNia
                         }
                         break;
                     case "mnrfavacc":
-                        var data161 = await GetData<DaldatraDskFavDrv>(Update_Insert_DataToSend[tableName]);
-                        if (!await PelteNiaSync.CheckChunk<DaldatraDskFavDrv>(new DaldatraToDaldatraWebDataModel().DskFavDrvList = data161.Item1, "DskFavDrvList", data161.Item2, CurrentNumber))
+                        var data161 = await GetData<DaldatraFavAcc>(Update_Insert_DataToSend[tableName]);
+                        if (!await PelteNiaSync.CheckChunk<DaldatraFavAcc>(new DaldatraToDaldatraWebDataModel().FavAccList = data161.Item1, "FavAccList", data161.Item2, CurrentNumber))
                         {
                             return false;
                         }
@@ -725,7 +725,7 @@ namespace PelteNia
                         success2 = await DeleteRows("CFItemList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcftypes":
-                        success2 = await DeleteRows("DaldatraCFTypes", Delete_DataToSend[tableName]);
+                        success2 = await DeleteRows("CFTypesList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbill":
                         success2 = await DeleteRows("BillList", Delete_DataToSend[tableName]);
@@ -857,7 +857,7 @@ namespace PelteNia
                         success2 = await DeleteRows("ShortKeyList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsmshis":
-                        success2 = await DeleteRows("DaldatraSmsHis", Delete_DataToSend[tableName]);
+                        success2 = await DeleteRows("SmsHisList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsmsstate":
                         success2 = await DeleteRows("SmsStateList", Delete_DataToSend[tableName]);
@@ -929,9 +929,10 @@ namespace PelteNia
                         success2 = await DeleteRows("EGIntOptionList", Delete_DataToSend[tableName]);
                         break;
                 }
+                success = success2 && success;
             }
             Delete_DataToSend.Clear();
-            if (success2)
+            if (success)
             {
                 SaveToJson(CurrentNumber.ToString());
             }

@@ -310,7 +310,7 @@ namespace PelteNia
             {
                 string idd = Guid.NewGuid().ToString();
                 qur = 
-                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ idd + "','"+ DateTime.Now.ToString() + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subsecriberID.ToString() + "')";
+                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ idd + "','"+ DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subsecriberID.ToString() + "')";
                 using var cmd = new MSQLCommand(connection, qur);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
@@ -386,7 +386,7 @@ namespace PelteNia
         {
             try
             {
-                string qeury = "insert into mnrrepnextfileimport ( ID, Date, SubGuid, ToSubGuid, NextID, Dirty) values ('" + id.ToString() + "','" + DateTime.Now.ToString() + "','" + SubGuid.ToString() + "','" + ToSubGuid.ToString() + "','" + NextID.ToString() + "',1)";
+                string qeury = "insert into mnrrepnextfileimport ( ID, Date, SubGuid, ToSubGuid, NextID, Dirty) values ('" + id.ToString() + "','" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + SubGuid.ToString() + "','" + ToSubGuid.ToString() + "','" + NextID.ToString() + "',1)";
                 using var cmd = new MSQLCommand(connection, qeury);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)

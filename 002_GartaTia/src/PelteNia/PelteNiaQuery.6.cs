@@ -34,7 +34,8 @@ namespace PelteNia
 
                     cmdstr = cmdstr + $" ORDER BY ID ";
                     cmdstr = cmdstr + $" OFFSET {OffsetRows} ROWS";
-                    cmdstr = cmdstr + $" FETCH NEXT {NextRows} ROWS ONLY";
+                    if (NextRows > 0)
+                        cmdstr = cmdstr + $" FETCH NEXT {NextRows} ROWS ONLY";
                 }
                 else
                 {

@@ -132,6 +132,7 @@ namespace PelteNia
                     catch (Exception e)
                     {
                         _logger.LogError("PelteNiaSqlQuery : error in " + recName + " - " + e.Message + " - " + e.InnerException);
+                        return null;
                     }
                     rec.Close();
                 }

@@ -240,7 +240,7 @@ namespace PelteNia
                 using (var command = new MSQLCommand(connection, query))
                 {
                     var Result = await command.ExecuteReaderAsync();
-                    if (!Result.Item1 && (!TableName.Equals("Customer") || !TableName.Equals("Customers")))
+                    if (!Result.Item1 && (!TableName.Equals("Customer") && !TableName.Equals("Customers")))
                     {
                         foreach (var row in Result.Item2.ToList()) // Convert back to List for easy iteration
                         {
