@@ -143,11 +143,11 @@ namespace DTTSIntService
                 if (JsonSettingInfo.FormInfo.ConnectionType == true)
                 {
                     integratedSecurity = "true";
-                    instanceCon = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + decryptedPwd + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;";
+                    instanceCon = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + decryptedPwd + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                 }
                 else
                 {
-                    instanceCon = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + decryptedPwd + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;";
+                    instanceCon = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + decryptedPwd + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                 }
 
                 DTTSinstance_Connection = new SqlConnection(instanceCon);
@@ -195,7 +195,7 @@ namespace DTTSIntService
                 DrugHeader DrugHeaderobj = new DrugHeader();
                 int BillType = 0;
                 int bInOut = 0;
-                DTTSSetting PreDTTSSetting = DTTSSettingObj;
+                DTTSSetting PreDTTSSetting = JsonConvert.DeserializeObject<DTTSSetting>(JsonConvert.SerializeObject(DTTSSettingObj));
                 string ProductTemplate = "";
 
                 string TotalPackString = "";
@@ -225,10 +225,11 @@ namespace DTTSIntService
 
                                 var xml = XElement.Parse(response_Content);
                                 var result = xml.Descendants()
-                                    .First(node => node.Name == "NOTIFICATIONID").Value;
+                                    .FirstOrDefault(node => node.Name == "NOTIFICATIONID")?.Value;
 
 
-                                new DTTSIntServiceQuery().BillIntegration(PreDTTSSetting, result, 1, TempBillID, BillType, NotCompleteSentBillsList, ref WrongDrugList, JsonSettingInfo);
+                                if (result != null)
+                                    new DTTSIntServiceQuery().BillIntegration(PreDTTSSetting, result, 1, TempBillID, BillType, NotCompleteSentBillsList, ref WrongDrugList, JsonSettingInfo);
                             }
 
                             TotalPackString = "";
@@ -271,9 +272,10 @@ namespace DTTSIntService
 
                         var xml = XElement.Parse(response_Content);
                         var result = xml.Descendants()
-                            .First(node => node.Name == "NOTIFICATIONID").Value;
+                            .FirstOrDefault(node => node.Name == "NOTIFICATIONID")?.Value;
 
-                        new DTTSIntServiceQuery().BillIntegration(DTTSSettingObj, result, 1, TempBillID, Convert.ToInt32(DrugList[DrugList.Count - 1].BillType), NotCompleteSentBillsList, ref WrongDrugList, JsonSettingInfo);
+                        if (result != null)
+                            new DTTSIntServiceQuery().BillIntegration(DTTSSettingObj, result, 1, TempBillID, Convert.ToInt32(DrugList[DrugList.Count - 1].BillType), NotCompleteSentBillsList, ref WrongDrugList, JsonSettingInfo);
                     }
                 }
                 if (WrongDrugList.Count > 0)

@@ -201,13 +201,13 @@ namespace SallaIntService
                         strnw = "true";
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
                                 _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
                                                      _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                
                 SallaSinstance_Connection = new MSQLConnection(_ConnectionString: ConnectionString);
@@ -337,6 +337,7 @@ namespace SallaIntService
                                     catch (Exception ex)
                                     {
                                         _logger.LogError("SallaIntService : GetOrderInvoices " + i.ToString() + ex.Message);
+                                        throw;
                                     }
 
                                 }
@@ -364,7 +365,7 @@ namespace SallaIntService
                             {
                                 if (SallaIntServiceApi.SallaServiceApi.OrdersDataList.Count > 5)
                                 {
-                                    SallaIntServiceQuery.GenmnrBills(skips: 0, orders: SallaIntServiceApi.SallaServiceApi.OrdersDataList, BillTypeObj, BillReturnTypeObj);
+                                    successimport = SallaIntServiceQuery.GenmnrBills(skips: 0, orders: SallaIntServiceApi.SallaServiceApi.OrdersDataList, BillTypeObj, BillReturnTypeObj);
                                     SallaIntServiceApi.SallaServiceApi.OrdersDataList.Clear();
                                 }
                                 for (int i = 1, j = 2; i < Order_ResponseObj.pagination.totalPages; i++)
@@ -378,6 +379,7 @@ namespace SallaIntService
                                     catch (Exception ex)
                                     {
                                         _logger.LogError("SallaIntService : salla GetOrders " + i.ToString() + " from Order_ResponseObj.pagination.totalPages:" + Order_ResponseObj.pagination.totalPages.ToString() + ex.Message);
+                                        throw;
                                     }
                                 }
                             }
@@ -385,7 +387,7 @@ namespace SallaIntService
 
                             if (SallaIntServiceApi.SallaServiceApi.OrdersDataList.Count > 0)
                             {
-                                SallaIntServiceQuery.GenmnrBills(skips: 0, orders: SallaIntServiceApi.SallaServiceApi.OrdersDataList, BillTypeObj, BillReturnTypeObj);
+                                successimport = SallaIntServiceQuery.GenmnrBills(skips: 0, orders: SallaIntServiceApi.SallaServiceApi.OrdersDataList, BillTypeObj, BillReturnTypeObj);
                                 SallaIntServiceApi.SallaServiceApi.OrdersDataList.Clear();
 
                             }
@@ -428,13 +430,13 @@ namespace SallaIntService
                         strnw = "true";
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
                                 _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
                                                      _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                 connection = new MSQLConnection(_ConnectionString: ConnectionString);
                 if (!connection.Open("")) 

@@ -41,12 +41,12 @@ namespace SaudiIntService
             {
                 await _lock.WaitAsync();
                 _logger.LogInformation("SaudiIntService : before  CallPack :");
-                await CallPack(_logger, ExportFlag, JsonSettingInfo);
+                bool SaudiResult = await CallPack(_logger, ExportFlag, JsonSettingInfo);
                 _logger.LogInformation("SaudiIntService : after CallPack :");
 
                 _logger.LogInformation("saudi free lock");
                 _lock.Release();
-                return true;
+                return SaudiResult;
             }
             catch (Exception ex)
             {
@@ -114,6 +114,7 @@ namespace SaudiIntService
 
                         File.WriteAllText(configFilePath, updatedJsonString);
                     }
+                    jsonContent = parsedJson.ToString(Newtonsoft.Json.Formatting.Indented);
                     var config = JsonConvert.DeserializeObject<ConfigWrapper>(jsonContent);
 
 
@@ -182,7 +183,7 @@ namespace SaudiIntService
                 {
                     Database DatabaseInfo = new Database();
                     DatabaseInfo.DatabaseName = JsonSettingInfo.FormInfo.DbSql;
-
+                    JsonSettingInfo.FormInfo.DatabaseList ??= new();
                     JsonSettingInfo.FormInfo.DatabaseList.Add(DatabaseInfo);
                 }
 
@@ -195,13 +196,13 @@ namespace SaudiIntService
                         integratedSecurity = "true";
                         connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DatabaseInfo.DatabaseName + ";" +
                                 "Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + password + "' ;" +
-                                "Max Pool Size = 80;Packet Size=4096; Connect Timeout=0; MultipleActiveResultSets=True;";
+                                "Max Pool Size = 80;Packet Size=4096; Connect Timeout=10; MultipleActiveResultSets=True;";
                     }
                     else
                     {
                         connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DatabaseInfo.DatabaseName + ";" +
                                 "Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + password + "' ;" +
-                                "Max Pool Size = 80;Packet Size=4096; Connect Timeout=0; MultipleActiveResultSets=True;";
+                                "Max Pool Size = 80;Packet Size=4096; Connect Timeout=10; MultipleActiveResultSets=True;";
                     }
                     FileInfoInserter fileInfoInserter = new FileInfoInserter(_logger); //the software-version must be updated each time when creating a new installer
                     if (!fileInfoInserter.Check_App_Version(connectionString, RalvaRex_Integration_Service.Config.AppVersion.ToString()))

@@ -96,6 +96,7 @@ namespace SyrianIntService_Stage1
                 {
                     Database DbDatabase = new Database();
                     DbDatabase.DatabaseName = JsonSettingInfo.FormInfo.DbSql;
+                    JsonSettingInfo.FormInfo.DatabaseList ??= new();
                     JsonSettingInfo.FormInfo.DatabaseList.Add(DbDatabase);
                 }
                 foreach (var DBitem in JsonSettingInfo.FormInfo.DatabaseList)
@@ -105,11 +106,11 @@ namespace SyrianIntService_Stage1
                     if (JsonSettingInfo.FormInfo.ConnectionType == true)
                     {
                         IntSecurity = "true";
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DBitem.DatabaseName + ";Integrated Security=" + IntSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Decryptpass + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0; MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DBitem.DatabaseName + ";Integrated Security=" + IntSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Decryptpass + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10; MultipleActiveResultSets=True;";
                     }
                     else
                     {
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DBitem.DatabaseName + ";Integrated Security=" + IntSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Decryptpass + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0; MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + DBitem.DatabaseName + ";Integrated Security=" + IntSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Decryptpass + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10; MultipleActiveResultSets=True;";
                     }
 
                     Syrianinstance_Connection = new SqlConnection(connectionString);

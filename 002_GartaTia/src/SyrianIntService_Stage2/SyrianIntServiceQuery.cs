@@ -121,12 +121,14 @@ namespace SyrianIntService_Stage2
         public bool AddBillIntegration(SyrianIntClassLibrary_Stage2.BillRequest Bill, SyrianIntClassLibrary_Stage2.BillResponse BillResponse)
         {
             string sql = "";
+            SqlTransaction transaction = null;
 
             try
             {
                 sql = "DELETE FROM daldatraBillIntegration where billID = @BillID  and SystemFlag = 4";
                 int Number = ClassLibrary.Utility.GetNumber(_logger, "daldatraBillIntegration", connection);
-                using (SqlCommand command = new SqlCommand(sql, connection))
+                transaction = connection.BeginTransaction();
+                using (SqlCommand command = new SqlCommand(sql, connection, transaction))
                 {
                     command.Parameters.AddWithValue("@BillID", Bill.ID);
                     command.ExecuteNonQuery();
@@ -153,7 +155,7 @@ namespace SyrianIntService_Stage2
                         string QrCode = CreateTaxVerificationCode(Bill, BillResponse);
                         if (!string.IsNullOrEmpty(QrCode))
                         {
-                            UpdateEFaturaNumber(Bill.ID, QrCode);
+                            UpdateEFaturaNumber(Bill.ID, QrCode, transaction);
                         }
                     }
                     else
@@ -181,27 +183,29 @@ namespace SyrianIntService_Stage2
                     }
                     command.Parameters.AddWithValue("@BillApiResponse", BillApiResponse);
                     command.Parameters.AddWithValue("@Status", Status);
-                    command.Parameters.AddWithValue("@Response", Response);
+                    command.Parameters.AddWithValue("@Response", (object)Response ?? DBNull.Value);
                     command.Parameters.AddWithValue("@BillType", Bill.BBillType);
                     command.Parameters.AddWithValue("@StatusResponse", StatusResponse);
                     command.ExecuteNonQuery();
+                    transaction.Commit();
                     return true;
                 }
             }
             catch (Exception ex)
             {
+                transaction?.Rollback();
                 _logger.LogError($"SyrianIntServiceSqlQuery_Stage2 : syrian daldatraBillIntegration : {Bill.ID.ToString()}{ex.Message}");
                 return false;
             }
         }
-        public void UpdateEFaturaNumber(Guid BillID, string Qrcode)
+        public void UpdateEFaturaNumber(Guid BillID, string Qrcode, SqlTransaction transaction = null)
         {
             string sql = "";
 
             try
             {
                 sql = "UPDATE daldatraBill SET EFaturaNumber = @Qrcode  WHERE ID = @BillID";
-                using (SqlCommand command = new SqlCommand(sql, connection))
+                using (SqlCommand command = new SqlCommand(sql, connection, transaction))
                 {
                     command.Parameters.AddWithValue("@Qrcode", (object)Qrcode ?? DBNull.Value);
                     command.Parameters.AddWithValue("@BillID", BillID);

@@ -59,13 +59,18 @@ namespace SyrianIntService_Stage2
                         break;
                 }
 
-                Utility.CompareDateTime(System.DateTime.Now, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
+                bool IsWithinRange = Utility.CompareDateTime(System.DateTime.Now, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
+                if (System.DateTime.Now <= ExportLastRunTime || !IsWithinRange)
+                {
+                    _lock.Release();
+                    return true;
+                }
 
-                await CallPack(_logger, SyrianIntServiceSync_Stage2.ExportFlag, JsonSettingInfo);
+                bool SyrianResult = await CallPack(_logger, SyrianIntServiceSync_Stage2.ExportFlag, JsonSettingInfo);
 
-                regKeyobj.Write(_logger, SyrianIntServiceSync_Stage2.ExportFlag, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, SyrianResult ? SyrianIntServiceSync_Stage2.ExportFlag : 2, SyrianHistoryFilePath, SynchTimeInfoObj);
                 _lock.Release();
-                return true;
+                return SyrianResult;
             }
             catch (Exception ex)
             {
@@ -91,11 +96,11 @@ namespace SyrianIntService_Stage2
                     {
                         integratedSecurity = "true";
 
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                     }
                     else
                     {
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=0;  MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                     }
                 }
 
