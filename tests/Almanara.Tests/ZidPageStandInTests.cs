@@ -76,11 +76,11 @@ namespace Almanara.Tests
             Assert.Equal(new[] { "Connection and get data Falid : " }, messages);
         }
 
-        private System.Collections.Generic.List<string> GenerateToken(string browserFolder, string database)
+        private System.Collections.Generic.List<string> GenerateToken(string browserFolder, string database, string server = null)
         {
             _standIns.Execute("DELETE FROM daldatraVertexSetting");
             _standIns.Execute("INSERT INTO daldatraVertexSetting (ID, Company, TokenAPI) VALUES ('" + Guid.NewGuid() + "', 'https://api.zid.sa', 'old-token')");
-            _standIns.WriteSettings(_standIns.ServerName, database);
+            _standIns.WriteSettings(server ?? _standIns.ServerName, database);
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", browserFolder + ":" + path);
             try
@@ -111,6 +111,19 @@ namespace Almanara.Tests
                 client.DefaultRequestHeaders.Add("X-Manager-Token", token);
                 Assert.True(client.GetAsync(_standIns.ZidAddress + "/v1/managers/store/customers?page=1").Result.IsSuccessStatusCode);
             }
+        }
+
+        [Fact]
+        public void A9_GenerateToken_DatabaseServerNeverAnswers_GivesUpWithItsMessage()
+        {
+            System.Net.Sockets.TcpListener silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            var run = System.Threading.Tasks.Task.Run(() => GenerateToken(Path.Combine(Ui.Root, "stubs", "bin"), StandIns.Catalog, "127.0.0.1," + ((System.Net.IPEndPoint)silent.LocalEndpoint).Port));
+            bool ended = run.Wait(TimeSpan.FromSeconds(60));
+            silent.Stop();
+
+            Assert.True(ended);
+            Assert.Contains("save update to db  Token Faild", run.Result);
         }
 
         [Fact]

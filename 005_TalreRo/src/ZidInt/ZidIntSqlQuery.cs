@@ -24,6 +24,10 @@ namespace ZidInt
                     command.AddParam("@ApiAuthorization", OAuth2TokenDataObj.authorization ?? (object)DBNull.Value, OAuth2TokenDataObj.authorization);
                     var result = command.ExecuteNonQuery();
                     _logger.LogInformation("[DIAG] Rows affected by UPDATE: " + result);
+                    if (!result)
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
