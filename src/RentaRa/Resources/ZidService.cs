@@ -118,9 +118,9 @@ namespace RentaRa.Resources
     {
       try
       {
-        if (UserInfoobj.SettingInfoList != null && UserInfoobj.SettingInfoList.Count > 8 && UserInfoobj.SettingInfoList[8] != null)
+        if (UserInfoobj.SettingInfoList != null && UserInfoobj.SettingInfoList.Count > (int)ServicesEnum.Zid && UserInfoobj.SettingInfoList[(int)ServicesEnum.Zid] != null)
         {
-          JsonSettingInfo = UserInfoobj.SettingInfoList[8];
+          JsonSettingInfo = UserInfoobj.SettingInfoList[(int)ServicesEnum.Zid];
         }
         else
         {
