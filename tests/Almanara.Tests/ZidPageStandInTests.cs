@@ -51,7 +51,7 @@ namespace Almanara.Tests
             var messages = Ui.Run(() =>
             {
                 SettingForm form = OpenForm();
-                Ui.Find<Button>(form, "button1").PerformClick();
+                Ui.Find<Button>(form, "ConnectButton").PerformClick();
                 databases = Ui.Find<ComboBox>(form, "DatabasecomboBox").Items.Cast<string>().ToList();
                 form.Close();
             });
@@ -68,7 +68,7 @@ namespace Almanara.Tests
             var messages = Ui.Run(() =>
             {
                 SettingForm form = OpenForm();
-                Ui.Find<Button>(form, "button1").PerformClick();
+                Ui.Find<Button>(form, "ConnectButton").PerformClick();
                 count = Ui.Find<ComboBox>(form, "DatabasecomboBox").Items.Count;
                 form.Close();
             });

@@ -34,7 +34,7 @@ namespace RentaRa.Resources
       this.textPassword = new System.Windows.Forms.TextBox();
       this.DatabasePanel = new System.Windows.Forms.Panel();
       this.label11 = new System.Windows.Forms.Label();
-      this.button1 = new System.Windows.Forms.Button();
+      this.ConnectButton = new System.Windows.Forms.Button();
       this.DatabasecomboBox = new System.Windows.Forms.ComboBox();
       this.TimePanel = new System.Windows.Forms.Panel();
       this.label5 = new System.Windows.Forms.Label();
@@ -121,7 +121,7 @@ namespace RentaRa.Resources
       this.ConnectionType.Size = new System.Drawing.Size(18, 17);
       this.ConnectionType.TabIndex = 2;
       this.ConnectionType.UseVisualStyleBackColor = true;
-      this.ConnectionType.CheckedChanged += new System.EventHandler(this.ConnectionType_CheckedChanged_1);
+      this.ConnectionType.CheckedChanged += new System.EventHandler(this.ConnectionType_CheckedChanged);
       // 
       // ServiceStatusImage
       // 
@@ -143,7 +143,7 @@ namespace RentaRa.Resources
       this.ServerComboBox.Size = new System.Drawing.Size(372, 24);
       this.ServerComboBox.TabIndex = 1;
       this.ServerComboBox.DropDown += new System.EventHandler(this.ServerComboBox_DropDown);
-      this.ServerComboBox.SelectedIndexChanged += new System.EventHandler(this.ServerComboBox_SelectedIndexChanged_1);
+      this.ServerComboBox.SelectedIndexChanged += new System.EventHandler(this.ServerComboBox_SelectedIndexChanged);
       // 
       // label4
       // 
@@ -211,7 +211,7 @@ namespace RentaRa.Resources
       this.textUsername.Name = "textUsername";
       this.textUsername.Size = new System.Drawing.Size(372, 22);
       this.textUsername.TabIndex = 0;
-      this.textUsername.TextChanged += new System.EventHandler(this.textUsername_TextChanged_1);
+      this.textUsername.TextChanged += new System.EventHandler(this.textUsername_TextChanged);
       // 
       // label3
       // 
@@ -231,12 +231,12 @@ namespace RentaRa.Resources
       this.textPassword.Name = "textPassword";
       this.textPassword.Size = new System.Drawing.Size(372, 22);
       this.textPassword.TabIndex = 1;
-      this.textPassword.TextChanged += new System.EventHandler(this.textPassword_TextChanged_1);
+      this.textPassword.TextChanged += new System.EventHandler(this.textPassword_TextChanged);
       // 
       // DatabasePanel
       // 
       this.DatabasePanel.Controls.Add(this.label11);
-      this.DatabasePanel.Controls.Add(this.button1);
+      this.DatabasePanel.Controls.Add(this.ConnectButton);
       this.DatabasePanel.Controls.Add(this.DatabasecomboBox);
       this.DatabasePanel.Location = new System.Drawing.Point(3, 202);
       this.DatabasePanel.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -255,18 +255,18 @@ namespace RentaRa.Resources
       this.label11.TabIndex = 181;
       this.label11.Text = "Database";
       // 
-      // button1
+      // ConnectButton
       // 
-      this.button1.BackColor = System.Drawing.SystemColors.ControlLight;
-      this.button1.ForeColor = System.Drawing.SystemColors.ControlText;
-      this.button1.Location = new System.Drawing.Point(512, 7);
-      this.button1.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
-      this.button1.Name = "button1";
-      this.button1.Size = new System.Drawing.Size(100, 31);
-      this.button1.TabIndex = 1;
-      this.button1.Text = "Connect";
-      this.button1.UseVisualStyleBackColor = false;
-      this.button1.Click += new System.EventHandler(this.button1_Click_1);
+      this.ConnectButton.BackColor = System.Drawing.SystemColors.ControlLight;
+      this.ConnectButton.ForeColor = System.Drawing.SystemColors.ControlText;
+      this.ConnectButton.Location = new System.Drawing.Point(512, 7);
+      this.ConnectButton.Margin = new System.Windows.Forms.Padding(4, 2, 4, 2);
+      this.ConnectButton.Name = "ConnectButton";
+      this.ConnectButton.Size = new System.Drawing.Size(100, 31);
+      this.ConnectButton.TabIndex = 1;
+      this.ConnectButton.Text = "Connect";
+      this.ConnectButton.UseVisualStyleBackColor = false;
+      this.ConnectButton.Click += new System.EventHandler(this.ConnectButton_Click);
       // 
       // DatabasecomboBox
       // 
@@ -276,7 +276,7 @@ namespace RentaRa.Resources
       this.DatabasecomboBox.Name = "DatabasecomboBox";
       this.DatabasecomboBox.Size = new System.Drawing.Size(372, 24);
       this.DatabasecomboBox.TabIndex = 0;
-      this.DatabasecomboBox.SelectedIndexChanged += new System.EventHandler(this.DatabasecomboBox_SelectedIndexChanged_1);
+      this.DatabasecomboBox.SelectedIndexChanged += new System.EventHandler(this.DatabasecomboBox_SelectedIndexChanged);
       // 
       // TimePanel
       // 
@@ -521,7 +521,7 @@ namespace RentaRa.Resources
     private System.Windows.Forms.TextBox textPassword;
     private System.Windows.Forms.Panel DatabasePanel;
     private System.Windows.Forms.Label label11;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button ConnectButton;
     private System.Windows.Forms.ComboBox DatabasecomboBox;
     private System.Windows.Forms.Panel TimePanel;
     private System.Windows.Forms.Label label5;

@@ -249,14 +249,14 @@ namespace RentaRa.Resources
       SuspendLayout();
     }
 
-    private void ServerComboBox_SelectedIndexChanged_1(object sender, EventArgs e)
+    private void ServerComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
       DatabasecomboBox.Items.Clear();
       JsonSettingInfo.FormInfo.Servername = ServerComboBox.Text;
       UpdateConnectionString();
     }
 
-    private void ConnectionType_CheckedChanged_1(object sender, EventArgs e)
+    private void ConnectionType_CheckedChanged(object sender, EventArgs e)
     {
       if (ConnectionType.Checked)
       {
@@ -273,7 +273,7 @@ namespace RentaRa.Resources
       UpdateConnectionString();
     }
 
-    private void button1_Click_1(object sender, EventArgs e)
+    private void ConnectButton_Click(object sender, EventArgs e)
     {
       Form loadingForm = new Form();
       try
@@ -324,19 +324,19 @@ namespace RentaRa.Resources
       }
     }
 
-    private void DatabasecomboBox_SelectedIndexChanged_1(object sender, EventArgs e)
+    private void DatabasecomboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
       JsonSettingInfo.FormInfo.DbSql = DatabasecomboBox.Text;
       UpdateConnectionString();
     }
 
-    private void textUsername_TextChanged_1(object sender, EventArgs e)
+    private void textUsername_TextChanged(object sender, EventArgs e)
     {
       JsonSettingInfo.FormInfo.Username = textUsername.Text;
       UpdateConnectionString();
     }
 
-    private void textPassword_TextChanged_1(object sender, EventArgs e)
+    private void textPassword_TextChanged(object sender, EventArgs e)
     {
       JsonSettingInfo.FormInfo.Password = ClassLibrary.Cryptography.EncryptPlainTextToCipherText(textPassword.Text, _logger);
       UpdateConnectionString();
