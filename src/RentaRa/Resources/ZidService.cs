@@ -214,8 +214,7 @@ namespace RentaRa.Resources
       string debugDirPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "/Logs/";
       DateTime result = DateTime.Parse(ServiceDate.Text);
       string currentDate = result.Date.ToString("yyyy-MM-dd");
-      string st = string.Format(@"log" + currentDate + ".txt");
-      debugDirPath += st;
+      debugDirPath += "log" + currentDate + ".txt";
       System.Diagnostics.Process.Start("notepad.exe", debugDirPath);
     }
 
@@ -297,9 +296,8 @@ namespace RentaRa.Resources
 
         DatabasecomboBox.Items.Clear();
         DatabasecomboBox.Text = "";
-        ClassLibrary.JsonSettingInfo tmpJsonSettingInfo = JsonSettingInfo;
 
-        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseName1(_logger, 4, tmpJsonSettingInfo);
+        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseName1(_logger, 4, JsonSettingInfo);
 
         if (lstsqldatabasename != null)
         {
