@@ -1,4 +1,4 @@
-// Blank placeholder images for the service status art (red, green, blue) that the first commit does not hold.
+// Blank placeholder images for the service status (red, green, blue).
 using System.Drawing;
 
 namespace RentaRa.Properties
