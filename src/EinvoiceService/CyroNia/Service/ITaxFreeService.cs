@@ -10,11 +10,11 @@ public interface ITaxFreeService
     Task<TravellerResponseViewModel> GetTravellerAsync(TestConnectionRequest settings, TravellerRequestViewModel request);
     Task<TravellerSearchResponseViewModel> SearchTravellerByDocIdAsync(TestConnectionRequest settings, TravellerSearchRequestViewModel request);
 
-    Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionTokenToken);
+    Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionToken);
 
-    Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionTokenToken);
+    Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionToken);
 
     Task<TravellerResponseViewModel> GetTraveller2Async(TestConnectionRequest settings, TravellerRequestViewModel request, string sessionToken);
 
-    Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionTokenToken);
+    Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionToken);
 }

@@ -120,11 +120,11 @@ namespace EinvoiceService.CyroNia.Service
             });
         }
 
-        public async Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionTokenToken)
+        public async Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionToken)
         {
             var url = $"{settings.BaseUrl}/service/api/eligibilitydetection/eligibility";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
@@ -159,7 +159,7 @@ namespace EinvoiceService.CyroNia.Service
             });
         }
 
-        public async Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionTokenToken)
+        public async Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionToken)
         {
             var ConvertToEinvoiceurl = settings.BaseUrl;
             if(!settings.BaseUrl.Contains("test"))
@@ -169,7 +169,7 @@ namespace EinvoiceService.CyroNia.Service
                 ConvertToEinvoiceurl = ConvertToEinvoiceurl + "/service";
             var url = $"{ConvertToEinvoiceurl}/api/TICIssuingService/IssueRenderedCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
@@ -214,7 +214,7 @@ namespace EinvoiceService.CyroNia.Service
             var jsonResponse = await response.Content.ReadAsStringAsync();
             return JsonSerializer.Deserialize<IssueRenderedChequeResponseViewModel>(jsonResponse, jsonOptions);
         }
-        public async Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionTokenToken)
+        public async Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionToken)
         {
             var ConvertToEinvoiceurl = settings.BaseUrl;
             if (!settings.BaseUrl.Contains("test"))
@@ -222,7 +222,7 @@ namespace EinvoiceService.CyroNia.Service
 
             var url = $"{ConvertToEinvoiceurl}/service/api/TfsIssuingService/VoidCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
