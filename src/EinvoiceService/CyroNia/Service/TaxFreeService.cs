@@ -161,13 +161,13 @@ namespace EinvoiceService.CyroNia.Service
 
         public async Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionToken)
         {
-            var ConvertToEinvoiceurl = settings.BaseUrl;
+            var baseUrl = settings.BaseUrl;
             if(!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
+                baseUrl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
 
             if (!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = ConvertToEinvoiceurl + "/service";
-            var url = $"{ConvertToEinvoiceurl}/api/TICIssuingService/IssueRenderedCheque";
+                baseUrl = baseUrl + "/service";
+            var url = $"{baseUrl}/api/TICIssuingService/IssueRenderedCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
             httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
@@ -216,11 +216,11 @@ namespace EinvoiceService.CyroNia.Service
         }
         public async Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionToken)
         {
-            var ConvertToEinvoiceurl = settings.BaseUrl;
+            var baseUrl = settings.BaseUrl;
             if (!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
+                baseUrl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
 
-            var url = $"{ConvertToEinvoiceurl}/service/api/TfsIssuingService/VoidCheque";
+            var url = $"{baseUrl}/service/api/TfsIssuingService/VoidCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
             httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
