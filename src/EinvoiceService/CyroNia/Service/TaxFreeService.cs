@@ -120,11 +120,11 @@ namespace EinvoiceService.CyroNia.Service
             });
         }
 
-        public async Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionTokenToken)
+        public async Task<EligibilityResponseViewModel> CheckEligibilityAsync(TestConnectionRequest settings, EligibilityRequestViewModel request, string sessionToken)
         {
             var url = $"{settings.BaseUrl}/service/api/eligibilitydetection/eligibility";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
@@ -159,17 +159,17 @@ namespace EinvoiceService.CyroNia.Service
             });
         }
 
-        public async Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionTokenToken)
+        public async Task<IssueRenderedChequeResponseViewModel> IssueRenderedChequeAsync(TestConnectionRequest settings, IssueRenderedChequeRequestViewModel request, string sessionToken)
         {
-            var ConvertToEinvoiceurl = settings.BaseUrl;
+            var baseUrl = settings.BaseUrl;
             if(!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
+                baseUrl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
 
             if (!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = ConvertToEinvoiceurl + "/service";
-            var url = $"{ConvertToEinvoiceurl}/api/TICIssuingService/IssueRenderedCheque";
+                baseUrl = baseUrl + "/service";
+            var url = $"{baseUrl}/api/TICIssuingService/IssueRenderedCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
@@ -214,15 +214,15 @@ namespace EinvoiceService.CyroNia.Service
             var jsonResponse = await response.Content.ReadAsStringAsync();
             return JsonSerializer.Deserialize<IssueRenderedChequeResponseViewModel>(jsonResponse, jsonOptions);
         }
-        public async Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionTokenToken)
+        public async Task<VoidChequeResponseViewModel> VoidChequeAsync(TestConnectionRequest settings, VoidChequeRequestViewModel request, string sessionToken)
         {
-            var ConvertToEinvoiceurl = settings.BaseUrl;
+            var baseUrl = settings.BaseUrl;
             if (!settings.BaseUrl.Contains("test"))
-                ConvertToEinvoiceurl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
+                baseUrl = settings.BaseUrl?.Replace("ic2integra.", "ic2integra-sau.");
 
-            var url = $"{ConvertToEinvoiceurl}/service/api/TfsIssuingService/VoidCheque";
+            var url = $"{baseUrl}/service/api/TfsIssuingService/VoidCheque";
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, url);
-            httpRequest.Headers.Add("GB-SessionToken", sessionTokenToken);
+            httpRequest.Headers.Add("GB-SessionToken", sessionToken);
             httpRequest.Content = JsonContent.Create(request);
 
             var response = await _httpClient.SendAsync(httpRequest);
