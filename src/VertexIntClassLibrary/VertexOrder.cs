@@ -73,7 +73,7 @@ namespace VertexIntClassLibrary
             Var3 = null;
             Var4 = null;
             Name = "";
-            Qty = 0f;
+            Qty = 0;
             ListStore = new List<ProductStore>();
         }
     }
