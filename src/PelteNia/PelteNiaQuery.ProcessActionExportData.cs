@@ -233,8 +233,8 @@ namespace PelteNia
 
                             break;
                         case "mnractivity":
-                            var daldatraActivitiyResult = await GetData<DaldatraActivity>(Update_Insert_DataToSend[item]);
-                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ActivitiyList = daldatraActivitiyResult.Item1, "ActivitiyList", daldatraActivitiyResult.Item2, CurrentNumber))
+                            var daldatraActivityResult = await GetData<DaldatraActivity>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().ActivitiyList = daldatraActivityResult.Item1, "ActivitiyList", daldatraActivityResult.Item2, CurrentNumber))
                             {
                                 return false;
                             }
@@ -333,8 +333,8 @@ namespace PelteNia
 
                             break;
                         case "mnrpaytype":
-                            var daldatraPatTypeResult = await GetData<DaldatraPayType>(Update_Insert_DataToSend[item]);
-                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PayTypeList = daldatraPatTypeResult.Item1, "PayTypeList", daldatraPatTypeResult.Item2, CurrentNumber))
+                            var daldatraPayTypeResult = await GetData<DaldatraPayType>(Update_Insert_DataToSend[item]);
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().PayTypeList = daldatraPayTypeResult.Item1, "PayTypeList", daldatraPayTypeResult.Item2, CurrentNumber))
                             {
                                 return false;
                             }
@@ -801,9 +801,9 @@ namespace PelteNia
 
                             break;
                         case "mnroffersrc":
-                            var daldatraDaldatraOfferSrcResult = await GetData<DaldatraOfferSrc>(Update_Insert_DataToSend[item]);
+                            var daldatraOfferSrcResult = await GetData<DaldatraOfferSrc>(Update_Insert_DataToSend[item]);
 
-                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferSrcList = daldatraDaldatraOfferSrcResult.Item1, "OfferSrcList", daldatraDaldatraOfferSrcResult.Item2, CurrentNumber))
+                            if (!await PelteNiaSync.CheckChunk(new DaldatraToDaldatraWebDataModel().OfferSrcList = daldatraOfferSrcResult.Item1, "OfferSrcList", daldatraOfferSrcResult.Item2, CurrentNumber))
                             {
                                 return false;
                             }
