@@ -19,31 +19,31 @@ namespace PelteNia
         public async Task<bool> ProcessActionExportData(MSQLRecSet rs, Dictionary<string, List<Guid>> ActionExportData, Dictionary<string, List<Guid>> Update_Insert_DataToSend, Dictionary<string, List<Guid>> Delete_DataToSend, string table)
         {
             bool success = true;
-            int blu = rs.FldAsInt("Type");
+            int actionType = rs.FldAsInt("Type");
             int chunklimit = 0;
             int range = 100;
 
-            List<Guid> numbers = new List<Guid>();
+            List<Guid> recGuids = new List<Guid>();
             List<Guid> data_to_send = new List<Guid>();
             int CurrentNumber = 0;
             CurrentNumber = rs.FldAsInt("Number");
 
-            numbers.Add(rs.FldAsGUID("recGuid"));
+            recGuids.Add(rs.FldAsGUID("recGuid"));
             if (!ActionExportData.Keys.Contains(table))
             {
 
-                ActionExportData.Add(table, numbers);
+                ActionExportData.Add(table, recGuids);
 
             }
             else
             {
-                numbers = ActionExportData[table];
-                numbers.Add(rs.FldAsGUID("recGuid"));
-                ActionExportData[table] = numbers;
+                recGuids = ActionExportData[table];
+                recGuids.Add(rs.FldAsGUID("recGuid"));
+                ActionExportData[table] = recGuids;
             }
 
 
-            if (blu != 2)
+            if (actionType != 2)
             {
                 if (!Update_Insert_DataToSend.Keys.Contains(table))
                 {
@@ -867,7 +867,7 @@ namespace PelteNia
                 }
                 Update_Insert_DataToSend.Clear();
                 chunklimit += range;
-                bool x = true;
+                bool deleted = true;
 
 
                 foreach (var item in Delete_DataToSend.Keys)
@@ -875,278 +875,278 @@ namespace PelteNia
                     switch (item.ToLower())
                     {
                         case "mnrusers":
-                            x = await DeleteRows("DaldatraUsersList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("DaldatraUsersList", Delete_DataToSend[item]);
                             break;
 
                         case "mnrfileoption":
-                            x = await DeleteRows("FileOptionList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FileOptionList", Delete_DataToSend[item]);
                             break;
                         case "mnrfileinfo":
-                            x = await DeleteRows("FileInfoList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FileInfoList", Delete_DataToSend[item]);
                             break;
                         case "mnrbranch":
-                            x = await DeleteRows("BranchList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BranchList", Delete_DataToSend[item]);
                             break;
                         case "mnrgrp":
-                            x = await DeleteRows("GrpList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("GrpList", Delete_DataToSend[item]);
                             break;
                         case "mnrcfgrp":
-                            x = await DeleteRows("CFGrpList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CFGrpList", Delete_DataToSend[item]);
                             break;
                         case "mnrmaterial":
-                            x = await DeleteRows("MaterialList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("MaterialList", Delete_DataToSend[item]);
                             break;
                         case "mnrbilltype":
-                            x = await DeleteRows("BillTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BillTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnrstore":
-                            x = await DeleteRows("StoreList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("StoreList", Delete_DataToSend[item]);
                             break;
                         case "mnrcurrency":
-                            x = await DeleteRows("CurrencyList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CurrencyList", Delete_DataToSend[item]);
                             break;
                         case "mnrcostjob":
-                            x = await DeleteRows("CostJobList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CostJobList", Delete_DataToSend[item]);
                             break;
                         case "mnrfinmenu":
-                            x = await DeleteRows("FinMenuList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FinMenuList", Delete_DataToSend[item]);
                             break;
                         case "mnrfintb":
-                            x = await DeleteRows("FinTBList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FinTBList", Delete_DataToSend[item]);
                             break;
                         case "mnrcurhistory":
-                            x = await DeleteRows("CurHistoryList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CurHistoryList", Delete_DataToSend[item]);
                             break;
                         case "mnrcustclass":
-                            x = await DeleteRows("CustClassList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CustClassList", Delete_DataToSend[item]);
                             break;
                         case "mnrcust":
-                            x = await DeleteRows("CustList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CustList", Delete_DataToSend[item]);
                             break;
                         case "mnracc":
-                            x = await DeleteRows("AccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("AccList", Delete_DataToSend[item]);
                             break;
                         case "mnractivity":
-                            x = await DeleteRows("ActivitiyList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ActivitiyList", Delete_DataToSend[item]);
                             break;
                         case "mnrbalancingacc":
-                            x = await DeleteRows("BalancingAccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BalancingAccList", Delete_DataToSend[item]);
                             break;
                         case "mnrmatacc":
-                            x = await DeleteRows("MatAccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("MatAccList", Delete_DataToSend[item]);
                             break;
                         case "mnrcfobj":
-                            x = await DeleteRows("CFObjList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CFObjList", Delete_DataToSend[item]);
                             break;
                         case "mnrcfitem":
-                            x = await DeleteRows("CFItemList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CFItemList", Delete_DataToSend[item]);
                             break;
                         case "mnrcftypes":
-                            x = await DeleteRows("CFTypesList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CFTypesList", Delete_DataToSend[item]);
                             break;
                         case "mnrbill":
-                            x = await DeleteRows("BillList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BillList", Delete_DataToSend[item]);
                             break;
                         case "mnrcondmain":
-                            x = await DeleteRows("CondMainList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CondMainList", Delete_DataToSend[item]);
                             break;
                         case "mnrbillpayed":
-                            x = await DeleteRows("BillPayedList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BillPayedList", Delete_DataToSend[item]);
                             break;
                         case "mnrbillsn":
-                            x = await DeleteRows("BillSNList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BillSNList", Delete_DataToSend[item]);
                             break;
                         case "mnrpay":
-                            x = await DeleteRows("PayList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PayList", Delete_DataToSend[item]);
                             break;
                         case "mnrpayterm":
-                            x = await DeleteRows("PayTermList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PayTermList", Delete_DataToSend[item]);
                             break;
                         case "mnrpaytype":
-                            x = await DeleteRows("PayTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PayTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnrentry":
-                            x = await DeleteRows("EntryList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("EntryList", Delete_DataToSend[item]);
                             break;
                         case "mnrsellman":
-                            x = await DeleteRows("SellManList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("SellManList", Delete_DataToSend[item]);
                             break;
                         case "mnrcheckacc":
-                            x = await DeleteRows("CheckAccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CheckAccList", Delete_DataToSend[item]);
                             break;
                         case "mnrcheckitemobj":
-                            x = await DeleteRows("CheckItemObjList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CheckItemObjList", Delete_DataToSend[item]);
                             break;
                         case "mnrcomcollect":
-                            x = await DeleteRows("ComCollectList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ComCollectList", Delete_DataToSend[item]);
                             break;
                         case "mnrcomcollectval":
-                            x = await DeleteRows("ComCollectValList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ComCollectValList", Delete_DataToSend[item]);
                             break;
                         case "mnrcomhis":
-                            x = await DeleteRows("ComHisList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ComHisList", Delete_DataToSend[item]);
                             break;
                         case "mnrcommand":
-                            x = await DeleteRows("CommandList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CommandList", Delete_DataToSend[item]);
                             break;
                         case "mnrcommat":
-                            x = await DeleteRows("ComMatList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ComMatList", Delete_DataToSend[item]);
                             break;
                         case "mnrcommission":
-                            x = await DeleteRows("CommissionList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CommissionList", Delete_DataToSend[item]);
                             break;
                         case "mnrcompartcollect":
-                            x = await DeleteRows("ComPartCollectList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ComPartCollectList", Delete_DataToSend[item]);
                             break;
                         case "mnrcustomchart":
-                            x = await DeleteRows("CustomChartList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CustomChartList", Delete_DataToSend[item]);
                             break;
                         case "mnrcustomrep":
-                            x = await DeleteRows("CustomRepList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CustomRepList", Delete_DataToSend[item]);
                             break;
                         case "mnrcustprice":
-                            x = await DeleteRows("CustPriceList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("CustPriceList", Delete_DataToSend[item]);
                             break;
                         case "mnrdebitacc":
-                            x = await DeleteRows("DebitAccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("DebitAccList", Delete_DataToSend[item]);
                             break;
                         case "mnrdepart":
-                            x = await DeleteRows("DepartList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("DepartList", Delete_DataToSend[item]);
                             break;
                         case "mnrdskduenote":
-                            x = await DeleteRows("DskDueNoteList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("DskDueNoteList", Delete_DataToSend[item]);
                             break;
                         case "mnrfavacc":
-                            x = await DeleteRows("FavAccList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FavAccList", Delete_DataToSend[item]);
                             break;
                         case "mnrfavlinks":
-                            x = await DeleteRows("FavLinkList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FavLinkList", Delete_DataToSend[item]);
                             break;
                         case "mnrfavmat":
-                            x = await DeleteRows("FavMatList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("FavMatList", Delete_DataToSend[item]);
                             break;
                         case "mnrhtmlpage":
-                            x = await DeleteRows("HtmlPageList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("HtmlPageList", Delete_DataToSend[item]);
                             break;
                         case "mnrinsurance":
-                            x = await DeleteRows("InsuranceList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("InsuranceList", Delete_DataToSend[item]);
                             break;
                         case "mnrinvsettlement":
-                            x = await DeleteRows("InvSettleMentList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("InvSettleMentList", Delete_DataToSend[item]);
                             break;
                         case "mnrperiod":
-                            x = await DeleteRows("PeriodList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PeriodList", Delete_DataToSend[item]);
                             break;
                         case "mnrpiages":
-                            x = await DeleteRows("PIAgeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PIAgeList", Delete_DataToSend[item]);
                             break;
                         case "mnrprfchart":
-                            x = await DeleteRows("PrfChartList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PrfChartList", Delete_DataToSend[item]);
                             break;
                         case "mnrprinttype":
-                            x = await DeleteRows("PrintTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("PrintTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnrquickmatlst":
-                            x = await DeleteRows("QuickMatLstList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("QuickMatLstList", Delete_DataToSend[item]);
                             break;
                         case "mnrrepstr":
-                            x = await DeleteRows("RepStrList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RepStrList", Delete_DataToSend[item]);
                             break;
                         case "mnrrptcell":
-                            x = await DeleteRows("RptCellList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptCellList", Delete_DataToSend[item]);
                             break;
                         case "mnrrptfont":
-                            x = await DeleteRows("RptFontList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptFontList", Delete_DataToSend[item]);
                             break;
                         case "mnrrptformat":
-                            x = await DeleteRows("RptFormatList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptFormatList", Delete_DataToSend[item]);
                             break;
                         case "mnrrptheader":
-                            x = await DeleteRows("RptHeaderList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptHeaderList", Delete_DataToSend[item]);
                             break;
                         case "mnrrpts":
-                            x = await DeleteRows("RptsList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptsList", Delete_DataToSend[item]);
                             break;
                         case "mnrrptsformats":
-                            x = await DeleteRows("RptsFormatList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("RptsFormatList", Delete_DataToSend[item]);
                             break;
                         case "mnrshortkey":
-                            x = await DeleteRows("ShortKeyList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ShortKeyList", Delete_DataToSend[item]);
                             break;
                         case "mnrsmshis":
-                            x = await DeleteRows("SmsHisList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("SmsHisList", Delete_DataToSend[item]);
                             break;
                         case "mnrsmsstate":
-                            x = await DeleteRows("SmsStateList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("SmsStateList", Delete_DataToSend[item]);
                             break;
                         case "mnrsnstore":
-                            x = await DeleteRows("SNStoreList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("SNStoreList", Delete_DataToSend[item]);
                             break;
                         case "mnrspecmatcode":
-                            x = await DeleteRows("SpecMatCodeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("SpecMatCodeList", Delete_DataToSend[item]);
                             break;
                         case "mnrtblmarge":
-                            x = await DeleteRows("TblMargeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("TblMargeList", Delete_DataToSend[item]);
                             break;
                         case "mnrtodolist":
-                            x = await DeleteRows("ToDoListList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ToDoListList", Delete_DataToSend[item]);
                             break;
                         case "mnrwarranty":
-                            x = await DeleteRows("WarrantyList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("WarrantyList", Delete_DataToSend[item]);
                             break;
                         case "mnraccagechart":
-                            x = await DeleteRows("AccAgeChartList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("AccAgeChartList", Delete_DataToSend[item]);
                             break;
                         case "mnractinvsn":
-                            x = await DeleteRows("ActInvSnList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ActInvSnList", Delete_DataToSend[item]);
                             break;
                         case "mnractualinv":
-                            x = await DeleteRows("ActualInvList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("ActualInvList", Delete_DataToSend[item]);
                             break;
                         case "mnrmultidb":
-                            x = await DeleteRows("MultiDBList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("MultiDBList", Delete_DataToSend[item]);
                             break;
                         case "mnrnotes":
-                            x = await DeleteRows("NotesList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("NotesList", Delete_DataToSend[item]);
                             break;
                         case "mnrnotestype":
-                            x = await DeleteRows("NotesTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("NotesTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnrofferclass":
-                            x = await DeleteRows("OfferClassList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("OfferClassList", Delete_DataToSend[item]);
                             break;
                         case "mnrofferdiscount":
-                            x = await DeleteRows("OfferDiscountList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("OfferDiscountList", Delete_DataToSend[item]);
                             break;
                         case "mnroffergrant":
-                            x = await DeleteRows("OfferGrantList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("OfferGrantList", Delete_DataToSend[item]);
                             break;
                         case "mnrofferoptions":
-                            x = await DeleteRows("OfferOptionList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("OfferOptionList", Delete_DataToSend[item]);
                             break;
                         case "mnroffersrc":
-                            x = await DeleteRows("OfferSrcList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("OfferSrcList", Delete_DataToSend[item]);
                             break;
                         case "mnrmtfilemain":
-                            x = await DeleteRows("MtFileMainList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("MtFileMainList", Delete_DataToSend[item]);
                             break;
                         case "mnrappoint":
-                            x = await DeleteRows("AppointList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("AppointList", Delete_DataToSend[item]);
                             break;
                         case "mnrappointtype":
-                            x = await DeleteRows("AppointTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("AppointTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnrbillintegration":
-                            x = await DeleteRows("BillIntegrationList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("BillIntegrationList", Delete_DataToSend[item]);
                             break;
                         case "mnregintbilltype":
-                            x = await DeleteRows("EGIntBillTypeList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("EGIntBillTypeList", Delete_DataToSend[item]);
                             break;
                         case "mnregintoption":
-                            x = await DeleteRows("EGIntOptionList", Delete_DataToSend[item]);
+                            deleted = await DeleteRows("EGIntOptionList", Delete_DataToSend[item]);
                             break;
                     }
-                    success = x && success;
+                    success = deleted && success;
 
 
                 }

@@ -653,283 +653,283 @@ namespace PelteNia
             }
             Update_Insert_DataToSend.Clear();
             // delete from webdatamodel
-            bool success2 = true;
+            bool deleted = true;
             foreach (string tableName in Delete_DataToSend.Keys)
             {
                 switch (tableName.ToLower())
                 {
                     case "mnrusers":
-                        success2 = await DeleteRows("DaldatraUsersList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("DaldatraUsersList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfileoption":
-                        success2 = await DeleteRows("FileOptionList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FileOptionList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfileinfo":
-                        success2 = await DeleteRows("FileInfoList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FileInfoList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbranch":
-                        success2 = await DeleteRows("BranchList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BranchList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrgrp":
-                        success2 = await DeleteRows("GrpList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("GrpList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcfgrp":
-                        success2 = await DeleteRows("CFGrpList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CFGrpList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrmaterial":
-                        success2 = await DeleteRows("MaterialList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("MaterialList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbilltype":
-                        success2 = await DeleteRows("BillTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BillTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrstore":
-                        success2 = await DeleteRows("StoreList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("StoreList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcurrency":
-                        success2 = await DeleteRows("CurrencyList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CurrencyList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcostjob":
-                        success2 = await DeleteRows("CostJobList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CostJobList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfinmenu":
-                        success2 = await DeleteRows("FinMenuList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FinMenuList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfintb":
-                        success2 = await DeleteRows("FinTBList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FinTBList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcurhistory":
-                        success2 = await DeleteRows("CurHistoryList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CurHistoryList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcustclass":
-                        success2 = await DeleteRows("CustClassList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CustClassList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcust":
-                        success2 = await DeleteRows("CustList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CustList", Delete_DataToSend[tableName]);
                         break;
                     case "mnracc":
-                        success2 = await DeleteRows("AccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("AccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnractivity":
-                        success2 = await DeleteRows("ActivitiyList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ActivitiyList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbalancingacc":
-                        success2 = await DeleteRows("BalancingAccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BalancingAccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrmatacc":
-                        success2 = await DeleteRows("MatAccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("MatAccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcfobj":
-                        success2 = await DeleteRows("CFObjList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CFObjList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcfitem":
-                        success2 = await DeleteRows("CFItemList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CFItemList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcftypes":
-                        success2 = await DeleteRows("CFTypesList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CFTypesList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbill":
-                        success2 = await DeleteRows("BillList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BillList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcondmain":
-                        success2 = await DeleteRows("CondMainList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CondMainList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbillpayed":
-                        success2 = await DeleteRows("BillPayedList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BillPayedList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbillsn":
-                        success2 = await DeleteRows("BillSNList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BillSNList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrpay":
-                        success2 = await DeleteRows("PayList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PayList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrpayterm":
-                        success2 = await DeleteRows("PayTermList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PayTermList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrpaytype":
-                        success2 = await DeleteRows("PayTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PayTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrentry":
-                        success2 = await DeleteRows("EntryList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("EntryList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsellman":
-                        success2 = await DeleteRows("SellManList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("SellManList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcheckacc":
-                        success2 = await DeleteRows("CheckAccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CheckAccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcheckitemobj":
-                        success2 = await DeleteRows("CheckItemObjList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CheckItemObjList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcomcollect":
-                        success2 = await DeleteRows("ComCollectList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ComCollectList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcomcollectval":
-                        success2 = await DeleteRows("ComCollectValList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ComCollectValList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcomhis":
-                        success2 = await DeleteRows("ComHisList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ComHisList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcommand":
-                        success2 = await DeleteRows("CommandList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CommandList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcommat":
-                        success2 = await DeleteRows("ComMatList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ComMatList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcommission":
-                        success2 = await DeleteRows("CommissionList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CommissionList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcompartcollect":
-                        success2 = await DeleteRows("ComPartCollectList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ComPartCollectList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcustomchart":
-                        success2 = await DeleteRows("CustomChartList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CustomChartList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcustomrep":
-                        success2 = await DeleteRows("CustomRepList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CustomRepList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrcustprice":
-                        success2 = await DeleteRows("CustPriceList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("CustPriceList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrdebitacc":
-                        success2 = await DeleteRows("DebitAccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("DebitAccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrdepart":
-                        success2 = await DeleteRows("DepartList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("DepartList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrdskduenote":
-                        success2 = await DeleteRows("DskDueNoteList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("DskDueNoteList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfavacc":
-                        success2 = await DeleteRows("FavAccList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FavAccList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfavlinks":
-                        success2 = await DeleteRows("FavLinkList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FavLinkList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrfavmat":
-                        success2 = await DeleteRows("FavMatList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("FavMatList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrhtmlpage":
-                        success2 = await DeleteRows("HtmlPageList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("HtmlPageList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrinsurance":
-                        success2 = await DeleteRows("InsuranceList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("InsuranceList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrinvsettlement":
-                        success2 = await DeleteRows("InvSettleMentList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("InvSettleMentList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrperiod":
-                        success2 = await DeleteRows("PeriodList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PeriodList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrpiages":
-                        success2 = await DeleteRows("PIAgeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PIAgeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrprfchart":
-                        success2 = await DeleteRows("PrfChartList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PrfChartList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrprinttype":
-                        success2 = await DeleteRows("PrintTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("PrintTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrquickmatlst":
-                        success2 = await DeleteRows("QuickMatLstList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("QuickMatLstList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrepstr":
-                        success2 = await DeleteRows("RepStrList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RepStrList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrptcell":
-                        success2 = await DeleteRows("RptCellList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptCellList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrptfont":
-                        success2 = await DeleteRows("RptFontList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptFontList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrptformat":
-                        success2 = await DeleteRows("RptFormatList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptFormatList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrptheader":
-                        success2 = await DeleteRows("RptHeaderList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptHeaderList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrpts":
-                        success2 = await DeleteRows("RptsList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptsList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrrptsformats":
-                        success2 = await DeleteRows("RptsFormatList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("RptsFormatList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrshortkey":
-                        success2 = await DeleteRows("ShortKeyList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ShortKeyList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsmshis":
-                        success2 = await DeleteRows("SmsHisList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("SmsHisList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsmsstate":
-                        success2 = await DeleteRows("SmsStateList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("SmsStateList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrsnstore":
-                        success2 = await DeleteRows("SNStoreList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("SNStoreList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrspecmatcode":
-                        success2 = await DeleteRows("SpecMatCodeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("SpecMatCodeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrtblmarge":
-                        success2 = await DeleteRows("TblMargeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("TblMargeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrtodolist":
-                        success2 = await DeleteRows("ToDoListList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ToDoListList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrwarranty":
-                        success2 = await DeleteRows("WarrantyList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("WarrantyList", Delete_DataToSend[tableName]);
                         break;
                     case "mnraccagechart":
-                        success2 = await DeleteRows("AccAgeChartList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("AccAgeChartList", Delete_DataToSend[tableName]);
                         break;
                     case "mnractinvsn":
-                        success2 = await DeleteRows("ActInvSnList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ActInvSnList", Delete_DataToSend[tableName]);
                         break;
                     case "mnractualinv":
-                        success2 = await DeleteRows("ActualInvList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("ActualInvList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrmultidb":
-                        success2 = await DeleteRows("MultiDBList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("MultiDBList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrnotes":
-                        success2 = await DeleteRows("NotesList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("NotesList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrnotestype":
-                        success2 = await DeleteRows("NotesTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("NotesTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrofferclass":
-                        success2 = await DeleteRows("OfferClassList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("OfferClassList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrofferdiscount":
-                        success2 = await DeleteRows("OfferDiscountList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("OfferDiscountList", Delete_DataToSend[tableName]);
                         break;
                     case "mnroffergrant":
-                        success2 = await DeleteRows("OfferGrantList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("OfferGrantList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrofferoptions":
-                        success2 = await DeleteRows("OfferOptionList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("OfferOptionList", Delete_DataToSend[tableName]);
                         break;
                     case "mnroffersrc":
-                        success2 = await DeleteRows("OfferSrcList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("OfferSrcList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrmtfilemain":
-                        success2 = await DeleteRows("MtFileMainList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("MtFileMainList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrappoint":
-                        success2 = await DeleteRows("AppointList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("AppointList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrappointtype":
-                        success2 = await DeleteRows("AppointTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("AppointTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnrbillintegration":
-                        success2 = await DeleteRows("BillIntegrationList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("BillIntegrationList", Delete_DataToSend[tableName]);
                         break;
                     case "mnregintbilltype":
-                        success2 = await DeleteRows("EGIntBillTypeList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("EGIntBillTypeList", Delete_DataToSend[tableName]);
                         break;
                     case "mnregintoption":
-                        success2 = await DeleteRows("EGIntOptionList", Delete_DataToSend[tableName]);
+                        deleted = await DeleteRows("EGIntOptionList", Delete_DataToSend[tableName]);
                         break;
                 }
-                success = success2 && success;
+                success = deleted && success;
             }
             Delete_DataToSend.Clear();
             if (success)
