@@ -121,7 +121,7 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
         public async Task<bool> InsertIntoExportTable()
         {
             var updateSql="";
-            var insertqurey = "";
+            var insertQuery = "";
             try
             {
                 updateSql = @"
@@ -143,14 +143,14 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
 						cmd.Dispose();
 				}
 
-				insertqurey = @"insert into daldatraRepTblsRecActionExport (ID,tblname,recguid,entrydate,notes,type,exported)  SELECT action1.ID,action1.tblname,action1.recguid,action1.entrydate,action1.notes,action1.type,exported "
+				insertQuery = @"insert into daldatraRepTblsRecActionExport (ID,tblname,recguid,entrydate,notes,type,exported)  SELECT action1.ID,action1.tblname,action1.recguid,action1.entrydate,action1.notes,action1.type,exported "
 				 + " from daldatraRepBranchesStatements s " +
 				 " INNER JOIN daldatraRepTableMain m ON s.daldatraRepTableMainID = m.id" +
 				 " LEFT JOIN daldatraRepTblsRecAction action1 ON action1.TblName = m.TblName where exported =1";
 
              
 
-                cmd = new MSQLCommand(connection, insertqurey);
+                cmd = new MSQLCommand(connection, insertQuery);
 				try
 				{
 					if (!await cmd.ExecuteNonQueryAsync())
@@ -165,7 +165,7 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
             }
             catch (Exception e)
             {
-                _logger.LogError($"PelteNiaSqlQuery : error in InsertIntoExportTable  - " + e.Message + " - " + e.InnerException + updateSql + insertqurey);
+                _logger.LogError($"PelteNiaSqlQuery : error in InsertIntoExportTable  - " + e.Message + " - " + e.InnerException + updateSql + insertQuery);
                 return false;
             }
 
@@ -175,8 +175,8 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
         public async Task<Dictionary<string, List<Guid>>> GetActionExportData(string PointExport)
         {
             Dictionary<string, List<Guid>> ActionExportData = new Dictionary<string, List<Guid>>();
-            Dictionary<string, List<Guid>> Update_Insert_Update_Insert_DataToSend = new Dictionary<string, List<Guid>>();
-            Dictionary<string, List<Guid>> Delete_Update_Insert_DataToSend = new Dictionary<string, List<Guid>>();
+            Dictionary<string, List<Guid>> Update_Insert_DataToSend = new Dictionary<string, List<Guid>>();
+            Dictionary<string, List<Guid>> Delete_DataToSend = new Dictionary<string, List<Guid>>();
             try
             {
                 var sql = "";
@@ -208,15 +208,15 @@ CHARACTER SET CP1256  FIELDS TERMINATED BY '\t' LINES TERMINATED BY '\n' ";
                             while (await rs.ReadAsync())
                             {
                                 table = rs.FldAsStr("tblName").ToString();
-                                bool Continue = await ProcessActionExportData(rs, ActionExportData, Update_Insert_Update_Insert_DataToSend, Delete_Update_Insert_DataToSend, table);
+                                bool Continue = await ProcessActionExportData(rs, ActionExportData, Update_Insert_DataToSend, Delete_DataToSend, table);
                                 if (!Continue)
                                 {
                                     rs.Close();
                                     break;
                                 }
-                                if (Update_Insert_Update_Insert_DataToSend.Count >= 0 || Delete_Update_Insert_DataToSend.Count >= 0)
+                                if (Update_Insert_DataToSend.Count >= 0 || Delete_DataToSend.Count >= 0)
                                 {
-                                    Continue = await ProcessRemainedActionExportData(rs, ActionExportData, Update_Insert_Update_Insert_DataToSend, Delete_Update_Insert_DataToSend, table);
+                                    Continue = await ProcessRemainedActionExportData(rs, ActionExportData, Update_Insert_DataToSend, Delete_DataToSend, table);
                                     if (!Continue)
                                     {
                                         rs.Close();
