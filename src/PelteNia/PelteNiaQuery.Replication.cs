@@ -41,7 +41,7 @@ namespace PelteNia
         }
         public async Task<Tuple<Guid, string, string, int>> GetSubscriberData()
         {
-            Guid subsecriberID = Guid.Empty;
+            Guid subscriberID = Guid.Empty;
             string OutPath = "";
             string InPath = "";
             int PointExport = 0;
@@ -58,7 +58,7 @@ namespace PelteNia
                         if (!rs.HasRows())
                         {
                             // Handle the case where there are no rows
-                            return new Tuple<Guid, string, string, int>(subsecriberID, OutPath, InPath, PointExport);
+                            return new Tuple<Guid, string, string, int>(subscriberID, OutPath, InPath, PointExport);
                         }
 
                         {
@@ -66,7 +66,7 @@ namespace PelteNia
                             {
                                 while (await rs.ReadAsync())
                                 {
-                                    subsecriberID = rs.FldAsGUID("ID");
+                                    subscriberID = rs.FldAsGUID("ID");
                                     OutPath = rs.FldAsStr("FilePathOut");
                                     InPath = rs.FldAsStr("FilePathIn");
                                     PointExport = rs.FldAsInt("PointExport");
@@ -75,7 +75,7 @@ namespace PelteNia
                             catch (Exception e)
                             {
                                 _logger.LogError("PelteNiaSqlQuery : error in GetsubsecriberID - " + e.Message + " - " + e.InnerException?.ToString());
-                                return new Tuple<Guid, string, string, int>(subsecriberID, OutPath, InPath, PointExport);
+                                return new Tuple<Guid, string, string, int>(subscriberID, OutPath, InPath, PointExport);
                             }
                             rs.Close();
                         }
@@ -85,9 +85,9 @@ namespace PelteNia
             catch (Exception e)
             {
                 _logger.LogError("PelteNiaSqlQuery : select * from daldatraRepSubscribers  - " + e.Message + " - " + e.InnerException?.ToString());
-                return new Tuple<Guid, string, string, int>(subsecriberID, OutPath, InPath, PointExport);
+                return new Tuple<Guid, string, string, int>(subscriberID, OutPath, InPath, PointExport);
             }
-            return new Tuple<Guid, string, string, int>(subsecriberID, OutPath, InPath, PointExport);
+            return new Tuple<Guid, string, string, int>(subscriberID, OutPath, InPath, PointExport);
         }
 
         public static string GetDbVersion(SqlConnection connectionparam)
@@ -135,7 +135,7 @@ namespace PelteNia
             return "";
         }
 
-        public async Task<Tuple<Guid, Guid, Guid, int>> GetNextFileImportData(Guid subsecriberID)
+        public async Task<Tuple<Guid, Guid, Guid, int>> GetNextFileImportData(Guid subscriberID)
         {
             Guid curGuid = Guid.Empty;
             Guid ToSubGuid = Guid.Empty;
@@ -143,7 +143,7 @@ namespace PelteNia
             int startPoint = 0;
             try
             {
-                string commandText = "SELECT top 1 ID,NextID,ToSubGUID,RepStartPoint from daldatra_tmp_daldatraRepNextFileExport where ToSubGUID = '" + subsecriberID.ToString() + "'";
+                string commandText = "SELECT top 1 ID,NextID,ToSubGUID,RepStartPoint from daldatra_tmp_daldatraRepNextFileExport where ToSubGUID = '" + subscriberID.ToString() + "'";
                 using (var cmd = new MSQLCommand(connection, commandText))
                 {
                     var result = await cmd.ExecuteAsync();
@@ -232,15 +232,15 @@ namespace PelteNia
 
 
         //daldatraPrcExeExportStart-----------------------------------------StoredProcedure
-        public static bool CallDaldatraPrcExeExportStartProc(Guid subsecriberID)
+        public static bool CallDaldatraPrcExeExportStartProc(Guid subscriberID)
         {
             try
             {
                 using var cmd = new MSQLCommand(connection, "daldatraPrcExeExportStart");
-                cmd.AddParam("Subscriber", subsecriberID);
+                cmd.AddParam("Subscriber", subscriberID);
                 var result = cmd.ExecuteProc();
                 _logger.LogInformation("PelteNiaSqlQuery : Stored Procedure executed - daldatraPrcExeExportStart | " +
-                    $"Subscriber: {subsecriberID} | " +
+                    $"Subscriber: {subscriberID} | " +
                     $"Status: " + (result ? "Success" : "Failed"));
                 return result;
 
@@ -249,7 +249,7 @@ namespace PelteNia
             {
                 _logger.LogError(
          "PelteNiaSqlQuery : " + e?.ToString(),
-         "Failed to execute stored procedure daldatraPrcExeExportStart for Subscriber: {subsecriberID}", subsecriberID);
+         "Failed to execute stored procedure daldatraPrcExeExportStart for Subscriber: {subsecriberID}", subscriberID);
 
                 return false;
             }
@@ -280,12 +280,12 @@ namespace PelteNia
 
 
 
-        public async Task<bool> GetOutLocationPath(Guid subsecriberID)
+        public async Task<bool> GetOutLocationPath(Guid subscriberID)
         {
             try
             {
                 using var cmd = new MSQLCommand(connection, "daldatraPrcExeExportStart");
-                cmd.AddParam("Subscriber", subsecriberID);
+                cmd.AddParam("Subscriber", subscriberID);
                 var result = await cmd.ExecuteProcAsync();
                 if (result == false)
                     return false;
@@ -303,14 +303,14 @@ namespace PelteNia
 
 
 
-        public async Task<bool> InsertIntoFileImported(Guid subsecriberID, string filePath)
+        public async Task<bool> InsertIntoFileImported(Guid subscriberID, string filePath)
         {
             string qur = "";
             try
             {
                 string idd = Guid.NewGuid().ToString();
                 qur = 
-                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ idd + "','"+ DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subsecriberID.ToString() + "')";
+                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ idd + "','"+ DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subscriberID.ToString() + "')";
                 using var cmd = new MSQLCommand(connection, qur);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
@@ -364,11 +364,11 @@ namespace PelteNia
             return true;
         }
 
-        public async Task<bool> DeleteFromNextFileImported(Guid subsecriberID)
+        public async Task<bool> DeleteFromNextFileImported(Guid subscriberID)
         {
             try
             {
-                string query = "delete from mnrrepnextfileimport where SubGuid = '" + subsecriberID.ToString() + "'";
+                string query = "delete from mnrrepnextfileimport where SubGuid = '" + subscriberID.ToString() + "'";
                 using var cmd = new MSQLCommand(connection, query);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
@@ -400,11 +400,11 @@ namespace PelteNia
             return true;
         }
 
-        public async Task<bool> updateFailedPoint(Guid subsecriberID, int startPoint)
+        public async Task<bool> updateFailedPoint(Guid subscriberID, int startPoint)
         {
             try
             {
-                string query = "update daldatraRepSubscribers set failpoint = " + startPoint.ToString() + " where ID = '" + subsecriberID.ToString() + "'";
+                string query = "update daldatraRepSubscribers set failpoint = " + startPoint.ToString() + " where ID = '" + subscriberID.ToString() + "'";
                 using var cmd = new MSQLCommand(connection, query);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
@@ -445,13 +445,13 @@ namespace PelteNia
             }
             return ok;
         }
-        public static string GetRepFileExported(Guid subsecriberID)
+        public static string GetRepFileExported(Guid subscriberID)
         {
             string filePath = "";
 
             try
             {
-                string query = "SELECT TOP 1 Name FROM daldatraRepFileExported WHERE SubscriberID = '" + subsecriberID.ToString() + "' ORDER BY DATE DESC";
+                string query = "SELECT TOP 1 Name FROM daldatraRepFileExported WHERE SubscriberID = '" + subscriberID.ToString() + "' ORDER BY DATE DESC";
                 using (var cmd = new MSQLCommand(connection, query))
                 {
 
