@@ -117,12 +117,12 @@ namespace PelteNia
 
         }
 
-        public static async Task<string> UpdateDEFAULT_SCHEMA_Msqlconn(string UserNmae)
+        public static async Task<string> UpdateDEFAULT_SCHEMA_Msqlconn(string UserName)
         {
             try
             {
 
-                string commandText = $"ALTER USER ["+ (UserNmae ?? "").Replace("]", "]]") + "] WITH DEFAULT_SCHEMA = dbo;";
+                string commandText = $"ALTER USER ["+ (UserName ?? "").Replace("]", "]]") + "] WITH DEFAULT_SCHEMA = dbo;";
                 using var cmd = new MSQLCommand(connection, commandText);
                 await cmd.ExecuteAsync();
 
@@ -305,20 +305,20 @@ namespace PelteNia
 
         public async Task<bool> InsertIntoFileImported(Guid subscriberID, string filePath)
         {
-            string qur = "";
+            string query = "";
             try
             {
-                string idd = Guid.NewGuid().ToString();
-                qur = 
-                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ idd + "','"+ DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subscriberID.ToString() + "')";
-                using var cmd = new MSQLCommand(connection, qur);
+                string id = Guid.NewGuid().ToString();
+                query = 
+                    "insert into mnrrepfileimported ( ID, Date, Name, Flag, subscriberID) values ('"+ id + "','"+ DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', '"+ (filePath ?? "").Replace("'", "''") + "', 1 ,'"+ subscriberID.ToString() + "')";
+                using var cmd = new MSQLCommand(connection, query);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
                     return false;
             }
             catch (Exception e)
             {
-                _logger.LogError("PelteNiaSqlQuery : error in insert into daldatraRepFileImported  - " + e.Message + " - " + e.InnerException?.ToString() + qur);
+                _logger.LogError("PelteNiaSqlQuery : error in insert into daldatraRepFileImported  - " + e.Message + " - " + e.InnerException?.ToString() + query);
                 return false;
             }
             return true;
@@ -386,8 +386,8 @@ namespace PelteNia
         {
             try
             {
-                string qeury = "insert into mnrrepnextfileimport ( ID, Date, SubGuid, ToSubGuid, NextID, Dirty) values ('" + id.ToString() + "','" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + SubGuid.ToString() + "','" + ToSubGuid.ToString() + "','" + NextID.ToString() + "',1)";
-                using var cmd = new MSQLCommand(connection, qeury);
+                string query = "insert into mnrrepnextfileimport ( ID, Date, SubGuid, ToSubGuid, NextID, Dirty) values ('" + id.ToString() + "','" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + SubGuid.ToString() + "','" + ToSubGuid.ToString() + "','" + NextID.ToString() + "',1)";
+                using var cmd = new MSQLCommand(connection, query);
                 var result = await cmd.ExecuteNonQueryAsync();
                 if (result == false)
                     return false;
