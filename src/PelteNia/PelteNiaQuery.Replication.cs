@@ -53,7 +53,7 @@ namespace PelteNia
                 {
 
 
-                    using (var rs = (MSQLRecSet)cmd.GetResult())
+                    using (var rs = cmd.GetResult())
                     {
                         if (!rs.HasRows())
                         {
@@ -153,7 +153,7 @@ namespace PelteNia
                     }
 
 
-                    using (var rs = (MSQLRecSet)cmd.GetResult())
+                    using (var rs = cmd.GetResult())
                     {
                         if (!rs.HasRows())
                         {
@@ -191,7 +191,7 @@ namespace PelteNia
                         {
 
 
-                            using (var rs = (MSQLRecSet)cmd.GetResult())
+                            using (var rs = cmd.GetResult())
                             {
                                 if (!rs.HasRows())
                                 {
@@ -335,7 +335,7 @@ namespace PelteNia
                     if (checkRs)
                     {
                         {
-                            using (var rs = (MSQLRecSet)checkCmd.GetResult())
+                            using (var rs = checkCmd.GetResult())
                             {
                                 if (rs.HasRows())
                                 {
@@ -466,7 +466,7 @@ namespace PelteNia
 
 
                     {
-                        using (var rs = (MSQLRecSet)cmd.GetResult())
+                        using (var rs = cmd.GetResult())
                         {
                             if (!rs.HasRows())
                             {
