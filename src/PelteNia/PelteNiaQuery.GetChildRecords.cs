@@ -40,14 +40,14 @@ namespace PelteNia
                     SelStr = Sql;
                 }
 
-                using var DataList = new MSQLCommand(connection, SelStr);
+                using var command = new MSQLCommand(connection, SelStr);
                 Type refType = typeof(T);
-                var messageStatus = await DataList.ExecuteAsync();
-                if (!messageStatus)
+                var executed = await command.ExecuteAsync();
+                if (!executed)
                 {
                     return null;
                 }
-                using var rec = DataList.GetResult();
+                using var rec = command.GetResult();
                 if (rec.HasRows())
                 {
                     PropertyInfo[] ChildProperties = typeof(T).GetProperties();

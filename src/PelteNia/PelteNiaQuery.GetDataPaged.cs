@@ -18,7 +18,7 @@ namespace PelteNia
             var RowsCount = new Dictionary<Guid, int>();
             var TypeName = typeof(T).Name;
 
-            List<T> newc = new List<T>();
+            List<T> list = new List<T>();
             try
             {
                 if (PelteNiaQuery.SuccessExportLastRunTime.Year < 1900)
@@ -50,7 +50,7 @@ namespace PelteNia
                     {
                         Guid id = Guid.Empty;
                         if (!r.HasRows())
-                            return new Tuple<List<T>, Dictionary<Guid, int>>(newc, RowsCount);
+                            return new Tuple<List<T>, Dictionary<Guid, int>>(list, RowsCount);
 
                         try
                         {
@@ -473,7 +473,7 @@ namespace PelteNia
                                     }
                                 }
 
-                                newc.Add(newItem);
+                                list.Add(newItem);
                             }
                         }
                         catch (Exception ex)
@@ -490,7 +490,7 @@ namespace PelteNia
                 _logger.LogError("PelteNiaSqlQuery : select * from  " + TypeName + " - " + ex.Message + " - " + ex.InnerException);
             }
 
-            return new Tuple<List<T>, Dictionary<Guid, int>>(newc, RowsCount);
+            return new Tuple<List<T>, Dictionary<Guid, int>>(list, RowsCount);
         }
 
     }

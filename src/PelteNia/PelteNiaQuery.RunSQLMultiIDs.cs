@@ -132,238 +132,238 @@ namespace PelteNia
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraAccItem>))
                                         {
-                                            List<DaldatraAccItem> list1 = await this.GetData<DaldatraAcc, DaldatraAccItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraAccItem> childItems = await this.GetData<DaldatraAcc, DaldatraAccItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraAccAgeChartItem>))
                                         {
-                                            List<DaldatraAccAgeChartItem> list1 = await this.GetData<DaldatraAccAgeChart, DaldatraAccAgeChartItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraAccAgeChartItem> childItems = await this.GetData<DaldatraAccAgeChart, DaldatraAccAgeChartItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraActInvSnItem>))
                                         {
-                                            List<DaldatraActInvSnItem> list1 = await this.GetData<DaldatraActInvSn, DaldatraActInvSnItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraActInvSnItem> childItems = await this.GetData<DaldatraActInvSn, DaldatraActInvSnItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraActualInvItem>))
                                         {
-                                            List<DaldatraActualInvItem> list1 = await this.GetData<DaldatraActualInv, DaldatraActualInvItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraActualInvItem> childItems = await this.GetData<DaldatraActualInv, DaldatraActualInvItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBalancingAccItem>))
                                         {
-                                            List<DaldatraBalancingAccItem> list1 = await this.GetData<DaldatraBalancingAcc, DaldatraBalancingAccItem>("BalancingAccID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBalancingAccItem> childItems = await this.GetData<DaldatraBalancingAcc, DaldatraBalancingAccItem>("BalancingAccID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBIAges>))
                                         {
-                                            List<DaldatraBIAges> list1 = await this.GetData<DaldatraBill, DaldatraBIAges>("BillID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBIAges> childItems = await this.GetData<DaldatraBill, DaldatraBIAges>("BillID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBillDisc>))
                                         {
-                                            List<DaldatraBillDisc> list1 = await this.GetData<DaldatraBill, DaldatraBillDisc>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBillDisc> childItems = await this.GetData<DaldatraBill, DaldatraBillDisc>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBillItem>))
                                         {
-                                            List<DaldatraBillItem> list1 = await this.GetData<DaldatraBill, DaldatraBillItem>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBillItem> childItems = await this.GetData<DaldatraBill, DaldatraBillItem>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBillPay>))
                                         {
-                                            List<DaldatraBillPay> list1 = await this.GetData<DaldatraBill, DaldatraBillPay>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBillPay> childItems = await this.GetData<DaldatraBill, DaldatraBillPay>("daldatraBillID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraBillSN>))
                                         {
-                                            List<DaldatraBillSN> list1 = await this.GetData<DaldatraBill, DaldatraBillSN>("BillID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraBillSN> childItems = await this.GetData<DaldatraBill, DaldatraBillSN>("BillID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraCFItem>))
                                         {
-                                            List<DaldatraCFItem> list1 = await this.GetData<DaldatraCFGrp, DaldatraCFItem>("CFGrpID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraCFItem> childItems = await this.GetData<DaldatraCFGrp, DaldatraCFItem>("CFGrpID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraCFItemD>))
                                         {
-                                            List<DaldatraCFItemD> list1 = await this.GetData<DaldatraCFItem, DaldatraCFItemD>("CFItemID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraCFItemD> childItems = await this.GetData<DaldatraCFItem, DaldatraCFItemD>("CFItemID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraCondDetail>))
                                         {
-                                            List<DaldatraCondDetail> list1 = await this.GetData<DaldatraCondMain, DaldatraCondDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraCondDetail> childItems = await this.GetData<DaldatraCondMain, DaldatraCondDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraCostJobItem>))
                                         {
-                                            List<DaldatraCostJobItem> list1 = await this.GetData<DaldatraCostJob, DaldatraCostJobItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraCostJobItem> childItems = await this.GetData<DaldatraCostJob, DaldatraCostJobItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraDebitAccItem>))
                                         {
-                                            List<DaldatraDebitAccItem> list1 = await this.GetData<DaldatraDebitAcc, DaldatraDebitAccItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraDebitAccItem> childItems = await this.GetData<DaldatraDebitAcc, DaldatraDebitAccItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
 
                                         else if (propType != null && propType == typeof(ICollection<DaldatraEntryItem>))
                                         {
-                                            List<DaldatraEntryItem> list1 = await this.GetData<DaldatraEntry, DaldatraEntryItem>("daldatraEntryID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraEntryItem> childItems = await this.GetData<DaldatraEntry, DaldatraEntryItem>("daldatraEntryID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraFavAccDetail>))
                                         {
-                                            List<DaldatraFavAccDetail> list1 = await this.GetData<DaldatraFavAcc, DaldatraFavAccDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraFavAccDetail> childItems = await this.GetData<DaldatraFavAcc, DaldatraFavAccDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraFinMenuItem>))
                                         {
-                                            List<DaldatraFinMenuItem> list1 = await this.GetData<DaldatraFinMenu, DaldatraFinMenuItem>("FinMenuID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraFinMenuItem> childItems = await this.GetData<DaldatraFinMenu, DaldatraFinMenuItem>("FinMenuID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraGrpItem>))
                                         {
-                                            List<DaldatraGrpItem> list1 = await this.GetData<DaldatraGrp, DaldatraGrpItem>("GrpID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraGrpItem> childItems = await this.GetData<DaldatraGrp, DaldatraGrpItem>("GrpID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
 
                                         else if (propType != null && propType == typeof(ICollection<DaldatraHtmlNode>))
                                         {
-                                            List<DaldatraHtmlNode> list1 = await this.GetData<DaldatraHtmlPage, DaldatraHtmlNode>("PageID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraHtmlNode> childItems = await this.GetData<DaldatraHtmlPage, DaldatraHtmlNode>("PageID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraFinTBItem>))
                                         {
-                                            List<DaldatraFinTBItem> list1 = await this.GetData<DaldatraFinTB, DaldatraFinTBItem>("FinTBID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraFinTBItem> childItems = await this.GetData<DaldatraFinTB, DaldatraFinTBItem>("FinTBID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraGrpReturnLimit>))
                                         {
-                                            List<DaldatraGrpReturnLimit> list1 = await this.GetData<DaldatraGrp, DaldatraGrpReturnLimit>("GrpID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraGrpReturnLimit> childItems = await this.GetData<DaldatraGrp, DaldatraGrpReturnLimit>("GrpID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
 
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatStore>))
                                         {
                                             if (tableName != "DaldatraMaterial")
                                             {
-                                                List<DaldatraMatStore> list1 = await this.GetData<DaldatraStore, DaldatraMatStore>("StoreID", dr.FldAsGUID("ID").ToString(), "");
-                                                prop.SetValue(clObj, list1);
-                                                dict[spID] += list1.Count;
+                                                List<DaldatraMatStore> childItems = await this.GetData<DaldatraStore, DaldatraMatStore>("StoreID", dr.FldAsGUID("ID").ToString(), "");
+                                                prop.SetValue(clObj, childItems);
+                                                dict[spID] += childItems.Count;
                                             }
 
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatBarcode>))
                                         {
-                                            List<DaldatraMatBarcode> list1 = await this.GetData<DaldatraMaterial, DaldatraMatBarcode>("MatID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatBarcode> childItems = await this.GetData<DaldatraMaterial, DaldatraMatBarcode>("MatID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatCollect>))
                                         {
-                                            List<DaldatraMatCollect> list1 = await this.GetData<DaldatraMaterial, DaldatraMatCollect>("MatID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatCollect> childItems = await this.GetData<DaldatraMaterial, DaldatraMatCollect>("MatID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatLimit>))
                                         {
-                                            List<DaldatraMatLimit> list1 = await this.GetData<DaldatraMaterial, DaldatraMatLimit>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatLimit> childItems = await this.GetData<DaldatraMaterial, DaldatraMatLimit>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatOffer>))
                                         {
-                                            List<DaldatraMatOffer> list1 = await this.GetData<DaldatraMaterial, DaldatraMatOffer>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatOffer> childItems = await this.GetData<DaldatraMaterial, DaldatraMatOffer>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatPriceChange>))
                                         {
-                                            List<DaldatraMatPriceChange> list1 = await this.GetData<DaldatraMaterial, DaldatraMatPriceChange>("MatID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatPriceChange> childItems = await this.GetData<DaldatraMaterial, DaldatraMatPriceChange>("MatID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMatReplace>))
                                         {
-                                            List<DaldatraMatReplace> list1 = await this.GetData<DaldatraMaterial, DaldatraMatReplace>("MatID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMatReplace> childItems = await this.GetData<DaldatraMaterial, DaldatraMatReplace>("MatID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraMtFileDetail>))
                                         {
-                                            List<DaldatraMtFileDetail> list1 = await this.GetData<DaldatraMtFileMain, DaldatraMtFileDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraMtFileDetail> childItems = await this.GetData<DaldatraMtFileMain, DaldatraMtFileDetail>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraOfferDetailCond>))
                                         {
-                                            List<DaldatraOfferDetailCond> list1 = await this.GetData<DaldatraOfferMainCond, DaldatraOfferDetailCond>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraOfferDetailCond> childItems = await this.GetData<DaldatraOfferMainCond, DaldatraOfferDetailCond>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraOfferGrantItem>))
                                         {
-                                            List<DaldatraOfferGrantItem> list1 = await this.GetData<DaldatraOfferGrant, DaldatraOfferGrantItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraOfferGrantItem> childItems = await this.GetData<DaldatraOfferGrant, DaldatraOfferGrantItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraPrfChartItem>))
                                         {
-                                            List<DaldatraPrfChartItem> list1 = await this.GetData<DaldatraPrfChart, DaldatraPrfChartItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraPrfChartItem> childItems = await this.GetData<DaldatraPrfChart, DaldatraPrfChartItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraQuickMatLstItem>))
                                         {
-                                            List<DaldatraQuickMatLstItem> list1 = await this.GetData<DaldatraQuickMatLst, DaldatraQuickMatLstItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraQuickMatLstItem> childItems = await this.GetData<DaldatraQuickMatLst, DaldatraQuickMatLstItem>("ParentID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraRepStrDetail>))
                                         {
-                                            List<DaldatraRepStrDetail> list1 = await this.GetData<DaldatraRepStr, DaldatraRepStrDetail>("RepStrID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraRepStrDetail> childItems = await this.GetData<DaldatraRepStr, DaldatraRepStrDetail>("RepStrID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraUserDiscSec>))
                                         {
-                                            List<DaldatraUserDiscSec> list1 = await this.GetData<DaldatraUsers, DaldatraUserDiscSec>("UserID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraUserDiscSec> childItems = await this.GetData<DaldatraUsers, DaldatraUserDiscSec>("UserID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraUserObject>))
                                         {
-                                            List<DaldatraUserObject> list1 = await this.GetData<DaldatraUsers, DaldatraUserObject>("UserID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraUserObject> childItems = await this.GetData<DaldatraUsers, DaldatraUserObject>("UserID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
                                         else if (propType != null && propType == typeof(ICollection<DaldatraUserPriceSec>))
                                         {
-                                            List<DaldatraUserPriceSec> list1 = await this.GetData<DaldatraUsers, DaldatraUserPriceSec>("UserID", dr.FldAsGUID("ID").ToString(), "");
-                                            prop.SetValue(clObj, list1);
-                                            dict[spID] += list1.Count;
+                                            List<DaldatraUserPriceSec> childItems = await this.GetData<DaldatraUsers, DaldatraUserPriceSec>("UserID", dr.FldAsGUID("ID").ToString(), "");
+                                            prop.SetValue(clObj, childItems);
+                                            dict[spID] += childItems.Count;
                                         }
 
                                     }

@@ -24,8 +24,8 @@ namespace PelteNia
 
             if (File.Exists(configFilePath))
             {
-                var ConfigWrapper1 = JsonConvert.DeserializeObject<ConfigWrapper>(File.ReadAllText(configFilePath));
-                MaxFetchRecordsCount = Convert.ToInt32(ConfigWrapper1.MaxFetchRecordsCount);
+                var configWrapper = JsonConvert.DeserializeObject<ConfigWrapper>(File.ReadAllText(configFilePath));
+                MaxFetchRecordsCount = Convert.ToInt32(configWrapper.MaxFetchRecordsCount);
             }
             else
             {
