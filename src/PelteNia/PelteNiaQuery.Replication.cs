@@ -331,8 +331,8 @@ namespace PelteNia
                 string query = "SELECT isrun FROM mnrrepcurrentprop";
                 using (var checkCmd = new MSQLCommand(connection, query))
                 {
-                    var checkRs = await checkCmd.ExecuteAsync();
-                    if (checkRs)
+                    var executed = await checkCmd.ExecuteAsync();
+                    if (executed)
                     {
                         {
                             using (var rs = checkCmd.GetResult())
