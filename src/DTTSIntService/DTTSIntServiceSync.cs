@@ -97,7 +97,7 @@ namespace DTTSIntService
                     SynchTimeInfoObj.SuccessExportLastRunTime = DateTime.Now;
                     string json = JsonConvert.SerializeObject(SynchTimeInfoObj);
                     File.WriteAllText(DttsHistoryFilePath, json);
-                    regKeyobj.Write(_logger, 0, DttsHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Export, DttsHistoryFilePath, SynchTimeInfoObj);
 
 
 
@@ -117,7 +117,7 @@ namespace DTTSIntService
             catch (Exception Error)
             {
 
-                regKeyobj.Write(_logger, 2, DttsHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, DttsHistoryFilePath, SynchTimeInfoObj);
                 _logger.LogError("DTTSIntService : " + Error.Message);
 
                 _lock.Release();

@@ -93,13 +93,13 @@ namespace SallaIntService
                 catch (Exception innerEx)
                 {
                     _logger.LogError("error in SallaServiceIntSync import" + innerEx.Message);
-                    regKeyobj.Write(_logger, 2, SallaHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SallaHistoryFilePath, SynchTimeInfoObj);
                 }
             }
             catch (Exception ex)
             {
                 _logger.LogError("SallaIntService : " + ex.Message);
-                regKeyobj.Write(_logger, 2, SallaHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SallaHistoryFilePath, SynchTimeInfoObj);
             }
             finally
             {
@@ -173,13 +173,13 @@ namespace SallaIntService
                 catch (Exception innerEx)
                 {
                     _logger.LogError("error in SallaServiceIntSync export" + innerEx.Message);
-                    regKeyobj.Write(_logger, 2, SallaHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SallaHistoryFilePath, SynchTimeInfoObj);
                 }
             }
             catch (Exception ex)
             {
                 _logger.LogError("SallaIntService : export error " + ex.Message);
-                regKeyobj.Write(_logger, 2, SallaHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SallaHistoryFilePath, SynchTimeInfoObj);
             }
             finally
             {

@@ -51,7 +51,7 @@ namespace SaudiIntService
             catch (Exception ex)
             {
                 _logger.LogError("SaudiIntService : Saudi Service Int Sync" + ex.Message);
-                regKeyobj.Write(_logger, 2, SaudiHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SaudiHistoryFilePath, SynchTimeInfoObj);
                 _lock.Release();
                 return false;
 

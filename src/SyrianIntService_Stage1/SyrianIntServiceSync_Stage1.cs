@@ -72,13 +72,13 @@ namespace SyrianIntService_Stage1
                 }
                 else
                 {
-                    regKeyobj.Write(_logger, 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
                 }
                 _logger.LogInformation("SyrianIntService_Stage1 : end Syrian export");
             }
             catch (Exception ex)
             {
-                regKeyobj.Write(_logger, 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
 
                 _logger.LogError("SyrianIntService_Stage1 : " + ex.Message);
                 _Syrian_Stage1_lock.Release();

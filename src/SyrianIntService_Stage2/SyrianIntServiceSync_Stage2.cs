@@ -68,13 +68,13 @@ namespace SyrianIntService_Stage2
 
                 bool SyrianResult = await CallPack(_logger, SyrianIntServiceSync_Stage2.ExportFlag, JsonSettingInfo);
 
-                regKeyobj.Write(_logger, SyrianResult ? SyrianIntServiceSync_Stage2.ExportFlag : 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, SyrianResult ? SyrianIntServiceSync_Stage2.ExportFlag : (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
                 _lock.Release();
                 return SyrianResult;
             }
             catch (Exception ex)
             {
-                regKeyobj.Write(_logger, 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
                 _logger.LogError($"SyrianIntService_Stage2 : {ex.Message}");
                 _lock.Release();
                 return false;

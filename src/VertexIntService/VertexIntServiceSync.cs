@@ -65,7 +65,7 @@ namespace VertexIntService
                     if (await Import(JsonSettingInfo))
                         regKeyobj.Write(_logger, ImportFlag, VertexHistoryFilePath, SynchTimeInfoObj);
                     else
-                        regKeyobj.Write(_logger, 2, VertexHistoryFilePath, SynchTimeInfoObj);
+                        regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, VertexHistoryFilePath, SynchTimeInfoObj);
                 }
 
 
@@ -100,7 +100,7 @@ namespace VertexIntService
                     if (await Export(JsonSettingInfo))
                         regKeyobj.Write(_logger, ExportFlag, VertexHistoryFilePath, SynchTimeInfoObj);
                     else
-                        regKeyobj.Write(_logger, 2, VertexHistoryFilePath, SynchTimeInfoObj);
+                        regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, VertexHistoryFilePath, SynchTimeInfoObj);
                 }
 
                 _lock.Release();
@@ -108,7 +108,7 @@ namespace VertexIntService
             }
             catch (Exception ex)
             {
-                regKeyobj.Write(_logger, 2, VertexHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, VertexHistoryFilePath, SynchTimeInfoObj);
                 _logger.LogError("VertexIntService : " + ex.Message);
                 _lock.Release();
             }
