@@ -57,23 +57,23 @@ namespace SallaIntService
                 try
                 {
                     SuccessImportLastRunTime = SynchTimeInfoObj.SuccessImportLastRunTime ?? new System.DateTime(1980, 1, 1);
-                    switch (UserInfoObj.SettingInfoList[4].FormInfo.ImportTime)
+                    switch (UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportTime)
                     {
                         case 0:
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMinutes(UserInfoObj.SettingInfoList[4].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMinutes(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                         case 1:
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddHours(UserInfoObj.SettingInfoList[4].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddHours(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                         case 2:
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(UserInfoObj.SettingInfoList[4].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                         case 3:
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[4].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                     }
                     System.DateTime RalvarexDateTime = DateTime.Now;
-                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(DateTime.Now, UserInfoObj.SettingInfoList[4].FormInfo.ImportStartTime.ToString(), UserInfoObj.SettingInfoList[4].FormInfo.ImportEndTime);
+                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(DateTime.Now, UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportStartTime.ToString(), UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportEndTime);
                     if (RalvarexDateTime > SuccessImportLastRunTime && IsWithinRange)
                     {
                         _logger.LogInformation("SallaIntService : start salla import");
@@ -135,24 +135,24 @@ namespace SallaIntService
                 {
                     SuccessExportLastRunTime = SynchTimeInfoObj.SuccessExportLastRunTime ?? new System.DateTime(1980, 1, 1);
 
-                    switch (UserInfoObj.SettingInfoList[4].FormInfo.ExportTime)
+                    switch (UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportTime)
                     {
                         case 0:
-                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMinutes(UserInfoObj.SettingInfoList[4].FormInfo.ExportSyncInterval);
+                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMinutes(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                         case 1:
-                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddHours(UserInfoObj.SettingInfoList[4].FormInfo.ExportSyncInterval);
+                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddHours(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                         case 2:
-                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddDays(UserInfoObj.SettingInfoList[4].FormInfo.ExportSyncInterval);
+                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddDays(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                         case 3:
-                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[4].FormInfo.ExportSyncInterval);
+                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                     }
 
                     System.DateTime RalvarexDateTime = DateTime.Now;
-                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(RalvarexDateTime, UserInfoObj.SettingInfoList[4].FormInfo.ExportStartTime, UserInfoObj.SettingInfoList[4].FormInfo.ExportEndTime);
+                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(RalvarexDateTime, UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportStartTime, UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportEndTime);
 
                     if (RalvarexDateTime > SuccessExportLastRunTime && IsWithinRange)
                     {
@@ -194,20 +194,20 @@ namespace SallaIntService
             try
             {
                 string ConnectionString = "";
-                string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[4].FormInfo.Password, _logger);
+                string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Password, _logger);
                 string strnw = "false";
-                    if (_UserInfoObj.SettingInfoList[4].FormInfo.ConnectionType)
+                    if (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ConnectionType)
                     {
                         strnw = "true";
-                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
-                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                
                 SallaSinstance_Connection = new MSQLConnection(_ConnectionString: ConnectionString);
@@ -222,7 +222,7 @@ namespace SallaIntService
                 
                 #region OAOTH2 Token
 
-                SallaIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[4];
+                SallaIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla];
                 SallaIntServiceApi.SallaServiceApi.OAuth2TokenDataObj = SallaIntServiceQuery.GetOAuth2Response();
                 SallaIntServiceApi.SallaServiceApi.SallaOAuth2Obj = _UserInfoObj.SallaOAuth2;
                 #endregion
@@ -423,20 +423,20 @@ namespace SallaIntService
             try
             {
                 string ConnectionString = "";
-                string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[4].FormInfo.Password, _logger);
+                string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Password, _logger);
                 string strnw = "false";
-                 if (_UserInfoObj.SettingInfoList[4].FormInfo.ConnectionType)
+                 if (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ConnectionType)
                     {
                         strnw = "true";
-                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
-                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[4].FormInfo.Servername + ";Initial Catalog=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
-                                                     _UserInfoObj.SettingInfoList[4].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
+                        ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                 connection = new MSQLConnection(_ConnectionString: ConnectionString);
                 if (!connection.Open("")) 
@@ -449,7 +449,7 @@ namespace SallaIntService
                 SallaIntServiceQuery.connection = connection;
                 
                 #region OAuth
-                SallaIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[4];
+                SallaIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla];
                 SallaIntServiceApi.SallaServiceApi.OAuth2TokenDataObj = SallaIntServiceQuery.GetOAuth2Response();
                 SallaIntServiceApi.SallaServiceApi.SallaOAuth2Obj = _UserInfoObj.SallaOAuth2;
                 
