@@ -69,7 +69,7 @@ namespace SallaIntService
                             SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                         case 3:
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ImportSyncInterval);
                             break;
                     }
                     System.DateTime RalvarexDateTime = DateTime.Now;
@@ -147,7 +147,7 @@ namespace SallaIntService
                             SuccessExportLastRunTime = SuccessExportLastRunTime.AddDays(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                         case 3:
-                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMonths((int)UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
+                            SuccessExportLastRunTime = SuccessExportLastRunTime.AddMonths(UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ExportSyncInterval);
                             break;
                     }
 

@@ -90,7 +90,7 @@ namespace SyrianIntService_Stage1
                 {
                     var jsonBill = Newtonsoft.Json.JsonConvert.SerializeObject(billWithDataRespons.Bill);
 
-                    var content = new System.Net.Http.StringContent(jsonBill.ToString(), System.Text.Encoding.UTF8, "application/json");
+                    var content = new System.Net.Http.StringContent(jsonBill, System.Text.Encoding.UTF8, "application/json");
 
                     clientManager.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
 
@@ -147,7 +147,7 @@ namespace SyrianIntService_Stage1
                 var logininfo = new SyrianIntServiceQuery().GetLogInfo(_logger, JsonSettingInfo);
                 using (var clientManager = new System.Net.Http.HttpClient())
                 {
-                    var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(logininfo).ToString(), System.Text.Encoding.UTF8, "application/json");
+                    var content = new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(logininfo), System.Text.Encoding.UTF8, "application/json");
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                     var response = await clientManager.PostAsync(url, content);
                     if (response.IsSuccessStatusCode)

@@ -45,7 +45,7 @@ namespace SyrianIntService_Stage2
 
                 using (var clientManager = new HttpClient())
                 {
-                    var content = new StringContent(JsonConvert.SerializeObject(BillRequestObj).ToString(), Encoding.UTF8, "application/json");
+                    var content = new StringContent(JsonConvert.SerializeObject(BillRequestObj), Encoding.UTF8, "application/json");
                     clientManager.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
                     clientManager.Timeout = TimeSpan.FromMinutes(30);
                     HttpResponseMessage response = await clientManager.PostAsync(Domain, content);
@@ -91,7 +91,7 @@ namespace SyrianIntService_Stage2
                                                               errors == SslPolicyErrors.None
                                                     );
 
-                    var content = new StringContent(JsonConvert.SerializeObject(loginInfo).ToString(), Encoding.UTF8, "application/json");
+                    var content = new StringContent(JsonConvert.SerializeObject(loginInfo), Encoding.UTF8, "application/json");
                     content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                     clientManager.Timeout = TimeSpan.FromMinutes(30);
                     HttpResponseMessage response = await clientManager.PostAsync(Domain, content);
