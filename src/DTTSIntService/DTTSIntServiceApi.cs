@@ -73,8 +73,7 @@ namespace DTTSIntService
             try
             {
                 string soapEnvelopeXml = GetSettingobj.AvailableDrugTemplate();
-                string InstanceAvailableDrugUrl = "/DrugListService/DrugListService?wsdl";
-                string Resturl = InstanceAvailableDrugUrl;
+                string Resturl = "/DrugListService/DrugListService?wsdl";
                 string action = "POST";
                 string response_Content = "";
                 if (DTTSSettingObj.bBranches && StoreList.Count > 0)

@@ -350,20 +350,18 @@ namespace DTTSIntService
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{PatientNationalID}}", DrugHeaderobj.PatientNationalID);
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{PrescriptionID}}", DrugHeaderobj.PrescriptionID);
                 }
-                    string BillDateString = DateTime.Now.Date.ToString("yyyy-MM-dd");
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{BillDate}}", DrugHeaderobj.PrescriptionDate.ToString("yyyy-MM-dd"));
 
 
                 soapEnvelopeXml = soapEnvelopeXml.Replace("{{Product}}", TmpProductTemplate);
 
-                string Resturl = ServiceUrl;
                 string action = "POST";
 
-                response_Content = await DTTSIntServiceApi.CallWebService(DTTSSettingObj.URL, Resturl, action, DTTSSettingObj.Account, DTTSSettingObj.Password, soapEnvelopeXml);
+                response_Content = await DTTSIntServiceApi.CallWebService(DTTSSettingObj.URL, ServiceUrl, action, DTTSSettingObj.Account, DTTSSettingObj.Password, soapEnvelopeXml);
                 if (string.IsNullOrEmpty(response_Content))
                 {
                     DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  body" + soapEnvelopeXml);
-                    DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  " + Resturl);
+                    DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  " + ServiceUrl);
                 }
                 else
                 {

@@ -77,8 +77,7 @@ namespace SallaIntService
                     if (RalvarexDateTime > SuccessImportLastRunTime && IsWithinRange)
                     {
                         _logger.LogInformation("SallaIntService : start salla import");
-                        var Value = await Import();
-                        if (Value)
+                        if (await Import())
                         {
                             regKeyobj.Write(_logger, ImportFlag, SallaHistoryFilePath, SynchTimeInfoObj);
                         }
@@ -157,8 +156,7 @@ namespace SallaIntService
                     if (RalvarexDateTime > SuccessExportLastRunTime && IsWithinRange)
                     {
                         _logger.LogInformation("SallaIntService : start salla export");
-                        var Value = await Export();
-                        if(Value)
+                        if(await Export())
                         {
                             regKeyobj.Write(_logger, ExportFlag, SallaHistoryFilePath, SynchTimeInfoObj);
                         }

@@ -308,8 +308,7 @@ namespace SaudiIntService
                                     invbody.uuid = SaudiIntServiceQuery.InvoiceList[i].UUID;
 
                                     invbody.invoice = result1.SignedEInvoice.InnerXml;
-                                    string invoice = invbody.invoice;
-                                    invbody.invoice = SaudiIntUBL.Base64Encode(invoice);
+                                    invbody.invoice = SaudiIntUBL.Base64Encode(invbody.invoice);
 
 
                                     await SaudiIntServiceApi.ReportingorClearance(qr, SaudiIntServiceQuery.InvoiceList[i].SupplierParty.partyIdentification.ID, invbody, invoicetype, JsonSettingInfo, Saudiinstance_Connection, Request, Certificate_id);
