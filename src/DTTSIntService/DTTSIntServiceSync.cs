@@ -82,9 +82,9 @@ namespace DTTSIntService
                         Nextdate = Nextdate.AddMonths(JsonSettingInfo.FormInfo.ExportSyncInterval);
                         break;
                 }
-                DateTime date1 = DateTime.Now;
-                bool checked1 = Utility.CompareDateTime(date1, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
-                if (date1 > Nextdate && checked1)
+                DateTime now = DateTime.Now;
+                bool isWithinRange = Utility.CompareDateTime(now, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
+                if (now > Nextdate && isWithinRange)
                 {
 
                     #region 11

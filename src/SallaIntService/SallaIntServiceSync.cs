@@ -193,18 +193,18 @@ namespace SallaIntService
             {
                 string ConnectionString = "";
                 string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Password, _logger);
-                string strnw = "false";
+                string integratedSecurity = "false";
                     if (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ConnectionType)
                     {
-                        strnw = "true";
+                        integratedSecurity = "true";
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
-                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" +
                                 _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
-                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" +
                                                      _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                
@@ -422,18 +422,18 @@ namespace SallaIntService
             {
                 string ConnectionString = "";
                 string pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Password, _logger);
-                string strnw = "false";
+                string integratedSecurity = "false";
                  if (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.ConnectionType)
                     {
-                        strnw = "true";
+                        integratedSecurity = "true";
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
-                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" +
                                 _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                     else
                     {
                         ConnectionString = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Servername + ";Initial Catalog=" +
-                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + strnw + ";Persist Security Info=false;User ID=" +
+                                                     _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" +
                                                      _UserInfoObj.SettingInfoList[(int)ServicesEnum.Salla].FormInfo.Username + ";Password= '" + pass + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                     }
                 connection = new MSQLConnection(_ConnectionString: ConnectionString);

@@ -297,17 +297,17 @@ namespace SaudiIntService
                                 }
 
                                 string Certificate_id = "";
-                                var result1 = SaudiIntUBL.SignInvoice(EInvoiceOption, SaudiIntServiceQuery.InvoiceList[i], invoicetype, ref Request, ref Certificate_id);
+                                var signingResult = SaudiIntUBL.SignInvoice(EInvoiceOption, SaudiIntServiceQuery.InvoiceList[i], invoicetype, ref Request, ref Certificate_id);
                                 string qr = SaudiIntUBL.QRCode;
 
-                                if (result1.IsValid)
+                                if (signingResult.IsValid)
                                 {
 
                                     InvoiceBody invbody = new InvoiceBody();
                                     invbody.invoiceHash = Request.PIH_Content;
                                     invbody.uuid = SaudiIntServiceQuery.InvoiceList[i].UUID;
 
-                                    invbody.invoice = result1.SignedEInvoice.InnerXml;
+                                    invbody.invoice = signingResult.SignedEInvoice.InnerXml;
                                     invbody.invoice = SaudiIntUBL.Base64Encode(invbody.invoice);
 
 
