@@ -148,12 +148,12 @@ namespace VertexIntService
                 VertexIntServiceQuery.connection = Vertexinstance_Connection;
                 VertexIntServiceSql.connection = Vertexinstance_Connection;
                 VertexIntServiceSql._logger = _logger;
-                SaudiIntServiceApi.connection = Vertexinstance_Connection;
-                SaudiIntServiceApi._logger = _logger;
-                SaudiIntServiceApi.SettingData = VertexIntServiceSql.GetVrtxSetting();
+                VertexIntServiceApi.connection = Vertexinstance_Connection;
+                VertexIntServiceApi._logger = _logger;
+                VertexIntServiceApi.SettingData = VertexIntServiceSql.GetVrtxSetting();
 
 
-                List<Lang> LangList = await SaudiIntServiceApi.GetAllLanguages();
+                List<Lang> LangList = await VertexIntServiceApi.GetAllLanguages();
                 if (LangList == null)
                 {
                     Vertexinstance_Connection.Close();
@@ -167,7 +167,7 @@ namespace VertexIntService
                 if (ImportData.bCustomers == true)
                 {
 
-                    List<Customer> CustList = await SaudiIntServiceApi.GetCustomers(LangID);
+                    List<Customer> CustList = await VertexIntServiceApi.GetCustomers(LangID);
                     if (CustList == null)
                     {
                         Vertexinstance_Connection.Close();
@@ -177,12 +177,12 @@ namespace VertexIntService
                     VertexIntServiceSql.GetCustAccInfo(ImportData);
                     VertexIntServiceQuery.CompareCust(ImportData, CustList, JsonSettingInfo);
                 }
-                SaudiIntServiceApi.ImportDateStartSync = ImportData.DateStartSync.ToString("yyyy-MM-dd");
+                VertexIntServiceApi.ImportDateStartSync = ImportData.DateStartSync.ToString("yyyy-MM-dd");
 
                 if (ImportData.bSellBill == true)
 
                 {
-                    List<VertexBill> OrderList = await SaudiIntServiceApi.GetOrders(LangID);
+                    List<VertexBill> OrderList = await VertexIntServiceApi.GetOrders(LangID);
                     if (OrderList == null)
                     {
                         Vertexinstance_Connection.Close();
@@ -190,7 +190,7 @@ namespace VertexIntService
                         return false;
                     }
                     if (OrderList.Count > 0)
-                        VertexIntServiceQuery.GenmnrBills(OrderList, ImportData, SaudiIntServiceApi.SettingData, Types.BillType.SalesBill, JsonSettingInfo);
+                        VertexIntServiceQuery.GenmnrBills(OrderList, ImportData, VertexIntServiceApi.SettingData, Types.BillType.SalesBill, JsonSettingInfo);
 
                 }
 
@@ -235,10 +235,10 @@ namespace VertexIntService
                 VertexIntServiceSql.connection = connection;
                 VertexIntServiceSql._logger = _logger;
 
-                SaudiIntServiceApi.connection = connection;
-                SaudiIntServiceApi._logger = _logger;
-                SaudiIntServiceApi.SettingData = VertexIntServiceSql.GetVrtxSetting();
-                List<Lang> LangList = await SaudiIntServiceApi.GetAllLanguages();
+                VertexIntServiceApi.connection = connection;
+                VertexIntServiceApi._logger = _logger;
+                VertexIntServiceApi.SettingData = VertexIntServiceSql.GetVrtxSetting();
+                List<Lang> LangList = await VertexIntServiceApi.GetAllLanguages();
                 if (LangList == null)
                 {
                     connection.Close();
@@ -252,7 +252,7 @@ namespace VertexIntService
 
                 ExportData ExportData = new VertexIntServiceSql().GetVrtxExport();
 
-                List<StoreRec> StoreList = await SaudiIntServiceApi.GetStoreAPI(ExportData);
+                List<StoreRec> StoreList = await VertexIntServiceApi.GetStoreAPI(ExportData);
 
                 if (StoreList == null)
                 {
@@ -267,8 +267,8 @@ namespace VertexIntService
                     connection.Close();
                     return false;
                 }
-                SaudiIntServiceApi.SuccessExportLastRunTime = SuccessExportLastRunTime;
-                await SaudiIntServiceApi.GetGrp_Mat_From_SQL(LangList, CustomLang, ExportData, LangID, StoreList);
+                VertexIntServiceApi.SuccessExportLastRunTime = SuccessExportLastRunTime;
+                await VertexIntServiceApi.GetGrp_Mat_From_SQL(LangList, CustomLang, ExportData, LangID, StoreList);
 
                 connection.Close();
             }
