@@ -87,7 +87,7 @@ namespace DTTSIntService
                 if (now > Nextdate && isWithinRange)
                 {
 
-                    #region 11
+                    #region export
 
                     _logger.LogInformation("DTTSIntService : before  CallPack :");
                     OK = await CallPack(_logger, JsonSettingInfo);
