@@ -82,12 +82,12 @@ namespace DTTSIntService
                         Nextdate = Nextdate.AddMonths(JsonSettingInfo.FormInfo.ExportSyncInterval);
                         break;
                 }
-                DateTime date1 = DateTime.Now;
-                bool checked1 = Utility.CompareDateTime(date1, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
-                if (date1 > Nextdate && checked1)
+                DateTime now = DateTime.Now;
+                bool isWithinRange = Utility.CompareDateTime(now, JsonSettingInfo.FormInfo.ExportStartTime, JsonSettingInfo.FormInfo.ExportEndTime);
+                if (now > Nextdate && isWithinRange)
                 {
 
-                    #region 11
+                    #region export
 
                     _logger.LogInformation("DTTSIntService : before  CallPack :");
                     OK = await CallPack(_logger, JsonSettingInfo);
@@ -97,7 +97,7 @@ namespace DTTSIntService
                     SynchTimeInfoObj.SuccessExportLastRunTime = DateTime.Now;
                     string json = JsonConvert.SerializeObject(SynchTimeInfoObj);
                     File.WriteAllText(DttsHistoryFilePath, json);
-                    regKeyobj.Write(_logger, 0, DttsHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Export, DttsHistoryFilePath, SynchTimeInfoObj);
 
 
 
@@ -117,7 +117,7 @@ namespace DTTSIntService
             catch (Exception Error)
             {
 
-                regKeyobj.Write(_logger, 2, DttsHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, DttsHistoryFilePath, SynchTimeInfoObj);
                 _logger.LogError("DTTSIntService : " + Error.Message);
 
                 _lock.Release();
@@ -350,20 +350,18 @@ namespace DTTSIntService
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{PatientNationalID}}", DrugHeaderobj.PatientNationalID);
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{PrescriptionID}}", DrugHeaderobj.PrescriptionID);
                 }
-                    string BillDateString = DateTime.Now.Date.ToString("yyyy-MM-dd");
                     soapEnvelopeXml = soapEnvelopeXml.Replace("{{BillDate}}", DrugHeaderobj.PrescriptionDate.ToString("yyyy-MM-dd"));
 
 
                 soapEnvelopeXml = soapEnvelopeXml.Replace("{{Product}}", TmpProductTemplate);
 
-                string Resturl = ServiceUrl;
                 string action = "POST";
 
-                response_Content = await DTTSIntServiceApi.CallWebService(DTTSSettingObj.URL, Resturl, action, DTTSSettingObj.Account, DTTSSettingObj.Password, soapEnvelopeXml);
+                response_Content = await DTTSIntServiceApi.CallWebService(DTTSSettingObj.URL, ServiceUrl, action, DTTSSettingObj.Account, DTTSSettingObj.Password, soapEnvelopeXml);
                 if (string.IsNullOrEmpty(response_Content))
                 {
                     DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  body" + soapEnvelopeXml);
-                    DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  " + Resturl);
+                    DTTSIntServiceSql._logger.LogError("DTTSIntService : error in api  " + ServiceUrl);
                 }
                 else
                 {

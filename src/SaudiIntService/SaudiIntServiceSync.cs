@@ -51,7 +51,7 @@ namespace SaudiIntService
             catch (Exception ex)
             {
                 _logger.LogError("SaudiIntService : Saudi Service Int Sync" + ex.Message);
-                regKeyobj.Write(_logger, 2, SaudiHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SaudiHistoryFilePath, SynchTimeInfoObj);
                 _lock.Release();
                 return false;
 
@@ -297,19 +297,18 @@ namespace SaudiIntService
                                 }
 
                                 string Certificate_id = "";
-                                var result1 = SaudiIntUBL.SignInvoice(EInvoiceOption, SaudiIntServiceQuery.InvoiceList[i], invoicetype, ref Request, ref Certificate_id);
+                                var signingResult = SaudiIntUBL.SignInvoice(EInvoiceOption, SaudiIntServiceQuery.InvoiceList[i], invoicetype, ref Request, ref Certificate_id);
                                 string qr = SaudiIntUBL.QRCode;
 
-                                if (result1.IsValid)
+                                if (signingResult.IsValid)
                                 {
 
                                     InvoiceBody invbody = new InvoiceBody();
                                     invbody.invoiceHash = Request.PIH_Content;
                                     invbody.uuid = SaudiIntServiceQuery.InvoiceList[i].UUID;
 
-                                    invbody.invoice = result1.SignedEInvoice.InnerXml;
-                                    string invoice = invbody.invoice;
-                                    invbody.invoice = SaudiIntUBL.Base64Encode(invoice);
+                                    invbody.invoice = signingResult.SignedEInvoice.InnerXml;
+                                    invbody.invoice = SaudiIntUBL.Base64Encode(invbody.invoice);
 
 
                                     await SaudiIntServiceApi.ReportingorClearance(qr, SaudiIntServiceQuery.InvoiceList[i].SupplierParty.partyIdentification.ID, invbody, invoicetype, JsonSettingInfo, Saudiinstance_Connection, Request, Certificate_id);

@@ -68,13 +68,13 @@ namespace SyrianIntService_Stage2
 
                 bool SyrianResult = await CallPack(_logger, SyrianIntServiceSync_Stage2.ExportFlag, JsonSettingInfo);
 
-                regKeyobj.Write(_logger, SyrianResult ? SyrianIntServiceSync_Stage2.ExportFlag : 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, SyrianResult ? SyrianIntServiceSync_Stage2.ExportFlag : (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
                 _lock.Release();
                 return SyrianResult;
             }
             catch (Exception ex)
             {
-                regKeyobj.Write(_logger, 2, SyrianHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, SyrianHistoryFilePath, SynchTimeInfoObj);
                 _logger.LogError($"SyrianIntService_Stage2 : {ex.Message}");
                 _lock.Release();
                 return false;
@@ -88,7 +88,7 @@ namespace SyrianIntService_Stage2
                 if (string.IsNullOrEmpty(connectionString))
                 {
 
-                    var Paswword = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                    var password = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
 
                     var integratedSecurity = "false";
 
@@ -96,11 +96,11 @@ namespace SyrianIntService_Stage2
                     {
                         integratedSecurity = "true";
 
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + password + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                     }
                     else
                     {
-                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Paswword + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
+                        connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + integratedSecurity + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + password + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=10;  MultipleActiveResultSets=True;";
                     }
                 }
 
