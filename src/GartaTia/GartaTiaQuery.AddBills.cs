@@ -154,7 +154,7 @@ namespace GartaTia
         }
 
 
-        public bool AddAndBillIem(DaldatraAndBillItem AndBillItem, MSQLTransaction transaction, MSQLConnection conn)
+        public bool AddAndBillItem(DaldatraAndBillItem AndBillItem, MSQLTransaction transaction, MSQLConnection conn)
         {
             string sql = "";
             try

@@ -538,7 +538,7 @@ namespace GartaTia
             return lstmnrAndBillItem;
         }
 
-        public List<DaldatraBill> GitBill()
+        public List<DaldatraBill> GetBill()
         {
             List<DaldatraBill> lstmnrBill = new List<DaldatraBill>();
             try

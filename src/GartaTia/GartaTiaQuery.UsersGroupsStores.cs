@@ -619,7 +619,7 @@ namespace GartaTia
                 {
                     for (int i = 0; i < CyvatraToMnrobj.AndBillItemList.Count; i++)
                     {
-                        if (!AddAndBillIem(CyvatraToMnrobj.AndBillItemList[i], trans, connection)) return Result;
+                        if (!AddAndBillItem(CyvatraToMnrobj.AndBillItemList[i], trans, connection)) return Result;
                     }
                 }
                 if (CyvatraToMnrobj.BillPayList != null)
