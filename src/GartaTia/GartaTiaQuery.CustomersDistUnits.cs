@@ -470,7 +470,7 @@ namespace GartaTia
         }
         public List<DaldatraDistUnitExpense> GetDistUnitExpense()
         {
-            List<DaldatraDistUnitExpense> lstDaldatraDISTUnit = new List<DaldatraDistUnitExpense>();
+            List<DaldatraDistUnitExpense> lstDaldatraDistUnitExpense = new List<DaldatraDistUnitExpense>();
             try
             {
                 var query = "SELECT * FROM daldatraDistUnitExpense " + " WHERE UpdatedAt > '" + SuccessExportLastRunTime.ToString("yyyy-MM-dd HH:mm") + "' ORDER BY Number";
@@ -483,7 +483,7 @@ namespace GartaTia
                     using (MSQLRecSet sqlRecSet = sqlCommand.GetResult())
                     {
                         if (!sqlRecSet.HasRows())
-                            return lstDaldatraDISTUnit;
+                            return lstDaldatraDistUnitExpense;
 
                         while (sqlRecSet.Read())
                         {
@@ -494,7 +494,7 @@ namespace GartaTia
                             obj.ExpenseID = sqlRecSet.FldAsGUID("ExpenseID");
                             obj.UpdatedAt = sqlRecSet.FldAsDate("UpdatedAt");
 
-                            lstDaldatraDISTUnit.Add(obj);
+                            lstDaldatraDistUnitExpense.Add(obj);
                         }
                         sqlRecSet.Close();
                     }
@@ -507,7 +507,7 @@ namespace GartaTia
                 _logger.LogError("GartaTiaSqlQuery : select * from daldatraDistUnitExpense " + ex.Message);
                 return null;
             }
-            return lstDaldatraDISTUnit;
+            return lstDaldatraDistUnitExpense;
         }
     }
 }

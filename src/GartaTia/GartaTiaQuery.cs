@@ -177,19 +177,19 @@ namespace GartaTia
                         if (!rs.HasRows()) return daldatraSellmanList;
                         while (rs.Read())
                         {
-                            DaldatraSellman daldatraStore = new DaldatraSellman();
-                            daldatraStore.ID = rs.FldAsGUID("ID");
-                            daldatraStore.Number = rs.FldAsInt("Number");
-                            daldatraStore.Name = rs.FldAsStr("Name");
-                            daldatraStore.LatinName = rs.FldAsStr("LatinName");
-                            daldatraStore.Code = rs.FldAsStr("Code");
-                            daldatraStore.Notes = rs.FldAsStr("Notes");
-                            daldatraStore.ParentID = rs.FldAsGUID("ParentID");
-                            daldatraStore.ExSMask1 = rs.FldAsBigint("ExSMask1");
-                            daldatraStore.ExSMask2 = rs.FldAsBigint("ExSMask2");
-                            daldatraStore.Type = rs.FldAsInt("Type");
-                            daldatraStore.UpdatedAt = rs.FldAsDate("UpdatedAt");
-                            daldatraSellmanList.Add(daldatraStore);
+                            DaldatraSellman daldatraSellman = new DaldatraSellman();
+                            daldatraSellman.ID = rs.FldAsGUID("ID");
+                            daldatraSellman.Number = rs.FldAsInt("Number");
+                            daldatraSellman.Name = rs.FldAsStr("Name");
+                            daldatraSellman.LatinName = rs.FldAsStr("LatinName");
+                            daldatraSellman.Code = rs.FldAsStr("Code");
+                            daldatraSellman.Notes = rs.FldAsStr("Notes");
+                            daldatraSellman.ParentID = rs.FldAsGUID("ParentID");
+                            daldatraSellman.ExSMask1 = rs.FldAsBigint("ExSMask1");
+                            daldatraSellman.ExSMask2 = rs.FldAsBigint("ExSMask2");
+                            daldatraSellman.Type = rs.FldAsInt("Type");
+                            daldatraSellman.UpdatedAt = rs.FldAsDate("UpdatedAt");
+                            daldatraSellmanList.Add(daldatraSellman);
 
                         }
                         rs.Close();
