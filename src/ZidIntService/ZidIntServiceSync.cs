@@ -70,25 +70,25 @@ namespace ZidIntService
                     //check Zid import setting on setup file 
                     SuccessImportLastRunTime = SynchTimeInfoObj.SuccessImportLastRunTime ?? new DateTime(1980, 1, 1);
 
-                    switch (_UserInfoObj.SettingInfoList[8].FormInfo.ImportTime)
+                    switch (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportTime)
                     {
                         case 0: //min
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMinutes(_UserInfoObj.SettingInfoList[8].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMinutes(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         case 1: //hour
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddHours(_UserInfoObj.SettingInfoList[8].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddHours(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         case 2: //day
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(_UserInfoObj.SettingInfoList[8].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         case 3: //month
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)_UserInfoObj.SettingInfoList[8].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         default:
                             break;
                     }
 
-                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(DateTime.Now, _UserInfoObj.SettingInfoList[8].FormInfo.ImportStartTime.ToString(), _UserInfoObj.SettingInfoList[8].FormInfo.ImportEndTime);
+                    bool IsWithinRange = ClassLibrary.Utility.CompareDateTime(DateTime.Now, _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportStartTime.ToString(), _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportEndTime);
                     if (DateTime.Now <= SuccessImportLastRunTime || !IsWithinRange)
                     {
                         return;
@@ -103,7 +103,7 @@ namespace ZidIntService
                     else
                     {
                         _logger.LogError("ZidIntService : end Zid import error appear orthere areno data  ");
-                        regKeyobj.Write(_logger, 2, ZidHistoryFilePath, SynchTimeInfoObj);
+                        regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, ZidHistoryFilePath, SynchTimeInfoObj);
                     }
 
                     _logger.LogInformation("ZidIntService : end Zid import");
@@ -112,7 +112,7 @@ namespace ZidIntService
                 {
                     _logger.LogError("ZidIntService: error in ZidServiceIntSync import" + ex.Message);
                     //  write in log file 
-                    regKeyobj.Write(_logger, 2, ZidHistoryFilePath, SynchTimeInfoObj);
+                    regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, ZidHistoryFilePath, SynchTimeInfoObj);
 
                 }
             }
@@ -120,7 +120,7 @@ namespace ZidIntService
             {
                 _logger.LogError("ZidIntService : " + ex.Message);
                 //  write in log file 
-                regKeyobj.Write(_logger, 2, ZidHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, ZidHistoryFilePath, SynchTimeInfoObj);
                 return;
             }
             finally
@@ -169,7 +169,7 @@ namespace ZidIntService
             {
                 _logger.LogError("ZidIntService : export error " + ex.Message);
                 //  write in log file 
-                regKeyobj.Write(_logger, 2, ZidHistoryFilePath, SynchTimeInfoObj);
+                regKeyobj.Write(_logger, (int)SynchTypeEnum.Faild, ZidHistoryFilePath, SynchTimeInfoObj);
             }
             finally
             {
@@ -184,24 +184,24 @@ namespace ZidIntService
             try
             {
                 string con = "";
-                var pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[8].FormInfo.Password, _logger);
+                var pass = ClassLibrary.Cryptography.DecryptCipherTextToPlainText(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.Password, _logger);
                 var connectionTypeResult = "false";
-                if (_UserInfoObj.SettingInfoList[8].FormInfo.ConnectionType == true)
+                if (_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ConnectionType == true)
                 {
                     connectionTypeResult = "true";
                     // Build the connection string
-                    con = "Data Source=" + _UserInfoObj.SettingInfoList[8].FormInfo.Servername
-                        + ";Initial Catalog=" + _UserInfoObj.SettingInfoList[8].FormInfo.DbSql
+                    con = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.Servername
+                        + ";Initial Catalog=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.DbSql
                         + ";Integrated Security=" + connectionTypeResult
-                        + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[8].FormInfo.Username +
+                        + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.Username +
                         ";Password= '" + pass + "' ;;Max Pool Size = 80"
                         + ";Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                 }
                 else
                 {
-                    con = "Data Source=" + _UserInfoObj.SettingInfoList[8].FormInfo.Servername
-                        + ";Initial Catalog=" + _UserInfoObj.SettingInfoList[8].FormInfo.DbSql
-                        + ";Integrated Security=" + connectionTypeResult + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[8].FormInfo.Username +
+                    con = "Data Source=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.Servername
+                        + ";Initial Catalog=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.DbSql
+                        + ";Integrated Security=" + connectionTypeResult + ";Persist Security Info=false;User ID=" + _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.Username +
                         ";Password= '" + pass + "' ;;Max Pool Size = 80"
                         + ";Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;";
                 }
@@ -220,7 +220,7 @@ namespace ZidIntService
 
                 ZidServiceApi._logger = ZidIntServiceQuery._logger = _logger;
                 ZidIntServiceQuery.connection = ZidSinstance_Connection;
-                ZidIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[8];
+                ZidIntServiceQuery.JsonSettingInfoobj = _UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid];
 
                 OAuth2TokenData oauth2TokenDataTmp = ZidIntServiceQuery.GetmnrVertexSetting();
                 if (oauth2TokenDataTmp != null)
