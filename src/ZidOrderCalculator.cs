@@ -216,7 +216,7 @@ public static class ZidOrderCalculator
 
         decimal vatDiff = c.Vat - c.Lines.Sum(x => x.Vat);
         ZidLine last = c.Lines.LastOrDefault(x => x.IsTaxable);
-        if (last != null && Math.Abs(vatDiff) > 0 && Math.Abs(vatDiff) <= 0.05m)
+        if (last != null && Math.Abs(vatDiff) > 0 && Math.Abs(vatDiff) <= Tolerance)
         {
             last.Vat += vatDiff;
         }
