@@ -423,7 +423,7 @@ namespace GartaTia
                                 item.FldDName = rs.FldAsStr("FldDName");
                                 item.FldCName = rs.FldAsStr("FldCName");
                                 item.DefCurID = rs.FldAsGUID("DefCurID");
-                                item.CFldMask = (double)rs.FldAsBigint("CFldMask");
+                                item.CFldMask = rs.FldAsBigint("CFldMask");
                                 item.bTaxEntry = rs.FldAsBool("bTaxEntry");
                                 item.DefTaxAccID = rs.FldAsGUID("DefTaxAccID");
                                 item.FldTax = rs.FldAsInt("FldTax");

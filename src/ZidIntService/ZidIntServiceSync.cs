@@ -82,7 +82,7 @@ namespace ZidIntService
                             SuccessImportLastRunTime = SuccessImportLastRunTime.AddDays(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         case 3: //month
-                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths((int)_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
+                            SuccessImportLastRunTime = SuccessImportLastRunTime.AddMonths(_UserInfoObj.SettingInfoList[(int)ServicesEnum.Zid].FormInfo.ImportSyncInterval);
                             break;
                         default:
                             break;
@@ -340,7 +340,7 @@ namespace ZidIntService
             return (value ?? string.Empty).Trim().Replace("'", "''");
         }
 
-        public static string ComputerName = System.Environment.MachineName.ToString();
+        public static string ComputerName = System.Environment.MachineName;
         public static string userName = Environment.UserName;
 
         public static Guid IsCustFoundinDaldatraMSQL(string mobile)
