@@ -373,13 +373,13 @@ namespace ClassLibrary
             try
             {
                 //Download the master
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.VertexSystem)
+                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
                     DBConnection.Vertexinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.DTTS)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
                     DBConnection.Dttsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SaudiSystem)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Saudiinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SyrianSystem)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Syrianinstance = null;
 
 
@@ -405,13 +405,13 @@ namespace ClassLibrary
                 // close connection
                 DBConnection.instance = null;
 
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.VertexSystem)
+                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
                     DBConnection.Vertexinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.DTTS)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
                     DBConnection.Dttsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SaudiSystem)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Saudiinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SyrianSystem)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Syrianinstance = null;
              
                 conn.Close();
@@ -489,9 +489,9 @@ namespace ClassLibrary
 
                 msqlConnection.Open("");
                 // close connection
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SaudiSystem)
+                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Mdsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts1.SystemSource.SyrianSystem)
+                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Sallainstance = null;
 
 

@@ -1,6 +1,6 @@
 namespace ClassLibrary.GlobalModels.Systems
 {
-    public class Shortcuts1
+    public class Shortcuts
     {
         public enum SystemSource
         {
