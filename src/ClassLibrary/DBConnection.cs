@@ -14,7 +14,7 @@ namespace ClassLibrary
         
         public static SqlConnection Saudiinstance = null;
         public static SqlConnection Syrianinstance = null;
-        public static MSQLConnection instance11 = null;
+        public static MSQLConnection MSQLinstance = null;
         public static SqlConnection instance = null;
         private static readonly object padlock = new();
         private static string connectionString = "";
@@ -24,7 +24,7 @@ namespace ClassLibrary
             
         }
 
-        public static MSQLConnection SqlConnection1(ILogger _logger, JsonSettingInfo JsonSettingInfo)
+        public static MSQLConnection SqlConnectionMSQL(ILogger _logger, JsonSettingInfo JsonSettingInfo)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace ClassLibrary
 
                 lock (padlock)
                 {
-                    instance11 = new MSQLConnection(connectionString);
+                    MSQLinstance = new MSQLConnection(connectionString);
 
                 }
             }
@@ -52,7 +52,7 @@ namespace ClassLibrary
                 _logger.LogError("connection login faild " + ex.Message, Array.Empty<object>());
                 return null;
             }
-            return instance11;
+            return MSQLinstance;
         }
 
         public static SqlConnection SqlConnection(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)

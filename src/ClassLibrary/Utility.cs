@@ -427,7 +427,7 @@ namespace ClassLibrary
             return Databases;
         }
 
-        public static List<string> AllsqlDatabaseName1(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
+        public static List<string> AllsqlDatabaseNameMSQL(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
         {
             MSQLConnection msqlConnection = null;
             List<string> Databases = new List<string>();

@@ -299,7 +299,7 @@ namespace RentaRa.Resources
         DatabasecomboBox.Text = "";
         ClassLibrary.JsonSettingInfo tmpJsonSettingInfo = JsonSettingInfo;
 
-        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseName1(_logger, 4, tmpJsonSettingInfo);
+        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseNameMSQL(_logger, 4, tmpJsonSettingInfo);
 
         if (lstsqldatabasename != null)
         {
@@ -428,7 +428,7 @@ namespace RentaRa.Resources
               {
                 JsonSettingInfo.FormInfo.DbSql = DatabasecomboBox.Text;
 
-                connection = DBConnection.SqlConnection1(_logger, JsonSettingInfo);
+                connection = DBConnection.SqlConnectionMSQL(_logger, JsonSettingInfo);
                 ZidInt.ZidIntSqlQuery._logger = _logger;
                 if (!ZidInt.ZidIntSqlQuery.UpdateOAuth2Response(token, connection))
                 {
