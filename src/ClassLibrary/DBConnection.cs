@@ -28,17 +28,17 @@ namespace ClassLibrary
         {
             try
             {
-                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string DecryptedText = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
                 string ConnectionType = "false";
 
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
 
                 lock (padlock)
@@ -55,51 +55,51 @@ namespace ClassLibrary
             return MSQLinstance;
         }
 
-        public static SqlConnection SqlConnection(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
+        public static SqlConnection SqlConnection(ILogger _logger,int systemSource, JsonSettingInfo JsonSettingInfo)
         {
             try
             {
-                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string DecryptedText = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
                 string ConnectionType = "false";
 
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
 
                 lock (padlock)
                 {
-                    if ((Vertexinstance == null && Flag==1) || (Dttsinstance == null && Flag==2) || (Saudiinstance == null && Flag == 3) || (Syrianinstance == null && Flag == 4))
+                    if ((Vertexinstance == null && systemSource==1) || (Dttsinstance == null && systemSource==2) || (Saudiinstance == null && systemSource == 3) || (Syrianinstance == null && systemSource == 4))
                     {
-                        if (Flag==1)
+                        if (systemSource==1)
                         {
                             Vertexinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 2)
+                        else if (systemSource == 2)
                         {
                             Dttsinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 3)
+                        else if (systemSource == 3)
                         {
                             Saudiinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 4)
+                        else if (systemSource == 4)
                         {
                             Syrianinstance = new SqlConnection(connectionString);
                         }
                     }
-                    if (Flag == 1)
+                    if (systemSource == 1)
                         instance = Vertexinstance;
-                    else if (Flag == 2)
+                    else if (systemSource == 2)
                         instance = Dttsinstance;
-                    else if(Flag == 3)
+                    else if(systemSource == 3)
                         instance = Saudiinstance;
-                    else if(Flag == 4)
+                    else if(systemSource == 4)
                         instance = Syrianinstance;
 
                 }

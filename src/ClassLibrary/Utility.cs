@@ -151,8 +151,8 @@ namespace ClassLibrary
 
         public static string GetCurrentDateTime()
         {
-            var qqDateTime = DateTime.Now;
-            var str = qqDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            var now = DateTime.Now;
+            var str = now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             string[] d = str.Split(' ');
 
             return (d[0] + " " + d[1]).Replace("AM", "").Replace("PM","").Replace("ص","").Replace("م","");
@@ -344,7 +344,7 @@ namespace ClassLibrary
         {
             List<string> DataSourceSqlFullnameNotBRowseList = new List<string>();
             DataSourceSqlFullnameNotBRowseList.Add("(local)");
-            string NameS = System.Environment.MachineName;
+            string MachineName = System.Environment.MachineName;
 
             RegistryView registryView = System.Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32;
             using (RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView))
@@ -354,7 +354,7 @@ namespace ClassLibrary
                 {
                     foreach (var instanceName in instanceKey.GetValueNames())
                     {
-                        DataSourceSqlFullnameNotBRowseList.Add(NameS + @"\" + instanceName);
+                        DataSourceSqlFullnameNotBRowseList.Add(MachineName + @"\" + instanceName);
 
                     }
                 }
@@ -363,28 +363,28 @@ namespace ClassLibrary
             return DataSourceSqlFullnameNotBRowseList;
         }
 
-        public static List<string> AllsqlDatabaseName(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfoo)
+        public static List<string> AllsqlDatabaseName(ILogger _logger,int systemSource, JsonSettingInfo JsonSettingInfo)
         {
             SqlConnection conn = new SqlConnection();
-            JsonSettingInfoo.FormInfo.DbSql = "master";
+            JsonSettingInfo.FormInfo.DbSql = "master";
             List<string> Databases = new List<string>();
 
 
             try
             {
                 //Download the master
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
+                if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
                     DBConnection.Vertexinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
                     DBConnection.Dttsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Saudiinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Syrianinstance = null;
 
 
                 DBConnection.instance = null;
-                conn = DBConnection.SqlConnection(_logger, Flag, JsonSettingInfoo);
+                conn = DBConnection.SqlConnection(_logger, systemSource, JsonSettingInfo);
                 conn.Open();
 
                 SqlCommand myCommand = new SqlCommand("SELECT name from sys.databases", conn);
@@ -405,13 +405,13 @@ namespace ClassLibrary
                 // close connection
                 DBConnection.instance = null;
 
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
+                if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.VertexSystem)
                     DBConnection.Vertexinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.DTTS)
                     DBConnection.Dttsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Saudiinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Syrianinstance = null;
              
                 conn.Close();
@@ -427,7 +427,7 @@ namespace ClassLibrary
             return Databases;
         }
 
-        public static List<string> AllsqlDatabaseNameMSQL(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
+        public static List<string> AllsqlDatabaseNameMSQL(ILogger _logger,int systemSource, JsonSettingInfo JsonSettingInfo)
         {
             MSQLConnection msqlConnection = null;
             List<string> Databases = new List<string>();
@@ -489,15 +489,15 @@ namespace ClassLibrary
 
                 msqlConnection.Open("");
                 // close connection
-                if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
+                if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SaudiSystem)
                     DBConnection.Mdsinstance = null;
-                else if (Flag == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
+                else if (systemSource == (int)ClassLibrary.GlobalModels.Systems.Shortcuts.SystemSource.SyrianSystem)
                     DBConnection.Sallainstance = null;
 
 
                 //Download the master
-                string myQuery2 = "SELECT name from sys.databases";
-                using (MSQLCommand myCommand = new MSQLCommand(msqlConnection, myQuery2))
+                string myQuery = "SELECT name from sys.databases";
+                using (MSQLCommand myCommand = new MSQLCommand(msqlConnection, myQuery))
                 {
                     if (!myCommand.Execute())
                     {
