@@ -1,3 +1,4 @@
+using ClassLibrary.GlobalModels.Systems;
 using CommonDll;
 using Microsoft.Extensions.Logging;
 using System;
@@ -74,32 +75,32 @@ namespace ClassLibrary
 
                 lock (padlock)
                 {
-                    if ((Vertexinstance == null && systemSource==1) || (Dttsinstance == null && systemSource==2) || (Saudiinstance == null && systemSource == 3) || (Syrianinstance == null && systemSource == 4))
+                    if ((Vertexinstance == null && systemSource==(int)Shortcuts.SystemSource.VertexSystem) || (Dttsinstance == null && systemSource==(int)Shortcuts.SystemSource.DTTS) || (Saudiinstance == null && systemSource == (int)Shortcuts.SystemSource.SaudiSystem) || (Syrianinstance == null && systemSource == (int)Shortcuts.SystemSource.SyrianSystem))
                     {
-                        if (systemSource==1)
+                        if (systemSource==(int)Shortcuts.SystemSource.VertexSystem)
                         {
                             Vertexinstance = new SqlConnection(connectionString);
                         }
-                        else if (systemSource == 2)
+                        else if (systemSource == (int)Shortcuts.SystemSource.DTTS)
                         {
                             Dttsinstance = new SqlConnection(connectionString);
                         }
-                        else if (systemSource == 3)
+                        else if (systemSource == (int)Shortcuts.SystemSource.SaudiSystem)
                         {
                             Saudiinstance = new SqlConnection(connectionString);
                         }
-                        else if (systemSource == 4)
+                        else if (systemSource == (int)Shortcuts.SystemSource.SyrianSystem)
                         {
                             Syrianinstance = new SqlConnection(connectionString);
                         }
                     }
-                    if (systemSource == 1)
+                    if (systemSource == (int)Shortcuts.SystemSource.VertexSystem)
                         instance = Vertexinstance;
-                    else if (systemSource == 2)
+                    else if (systemSource == (int)Shortcuts.SystemSource.DTTS)
                         instance = Dttsinstance;
-                    else if(systemSource == 3)
+                    else if(systemSource == (int)Shortcuts.SystemSource.SaudiSystem)
                         instance = Saudiinstance;
-                    else if(systemSource == 4)
+                    else if(systemSource == (int)Shortcuts.SystemSource.SyrianSystem)
                         instance = Syrianinstance;
 
                 }
