@@ -17,7 +17,7 @@ namespace ClassLibrary
 {
     public static class Utility
     {
-        public static string ComputerName = System.Environment.MachineName.ToString();
+        public static string ComputerName = System.Environment.MachineName;
         public static string userName = System.Environment.UserName;
 
         private static string SqlText(string value)
@@ -110,10 +110,7 @@ namespace ClassLibrary
 
         public static DateTime GetCurrentDate()
         {
-            DateTime CurrentDate;
-            DateTime TodayDate = DateTime.Now.Date;
-            CurrentDate = TodayDate;
-            return CurrentDate;
+            return DateTime.Now.Date;
 
 
         }
