@@ -1,3 +1,4 @@
+using ClassLibrary.GlobalModels.Systems;
 using CommonDll;
 using Microsoft.Extensions.Logging;
 using System;
@@ -14,7 +15,7 @@ namespace ClassLibrary
         
         public static SqlConnection Saudiinstance = null;
         public static SqlConnection Syrianinstance = null;
-        public static MSQLConnection instance11 = null;
+        public static MSQLConnection MSQLinstance = null;
         public static SqlConnection instance = null;
         private static readonly object padlock = new();
         private static string connectionString = "";
@@ -24,26 +25,26 @@ namespace ClassLibrary
             
         }
 
-        public static MSQLConnection SqlConnection1(ILogger _logger, JsonSettingInfo JsonSettingInfo)
+        public static MSQLConnection SqlConnectionMSQL(ILogger _logger, JsonSettingInfo JsonSettingInfo)
         {
             try
             {
-                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string DecryptedText = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
                 string ConnectionType = "false";
 
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;ApplicationIntent=ReadWrite;" + "";
                 }
 
                 lock (padlock)
                 {
-                    instance11 = new MSQLConnection(connectionString);
+                    MSQLinstance = new MSQLConnection(connectionString);
 
                 }
             }
@@ -52,54 +53,54 @@ namespace ClassLibrary
                 _logger.LogError("connection login faild " + ex.Message, Array.Empty<object>());
                 return null;
             }
-            return instance11;
+            return MSQLinstance;
         }
 
-        public static SqlConnection SqlConnection(ILogger _logger,int Flag, JsonSettingInfo JsonSettingInfo)
+        public static SqlConnection SqlConnection(ILogger _logger,int systemSource, JsonSettingInfo JsonSettingInfo)
         {
             try
             {
-                string Plaintxt1 = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
+                string DecryptedText = Cryptography.DecryptCipherTextToPlainText(JsonSettingInfo.FormInfo.Password, _logger);
                 string ConnectionType = "false";
 
                 if (JsonSettingInfo.FormInfo.ConnectionType)
                 {
                     ConnectionType = "true";
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
                 else
                 {
-                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + Plaintxt1 + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
+                    connectionString = "Data Source=" + JsonSettingInfo.FormInfo.Servername + ";Initial Catalog=" + JsonSettingInfo.FormInfo.DbSql + ";Integrated Security=" + ConnectionType + ";Persist Security Info=false;User ID=" + JsonSettingInfo.FormInfo.Username + ";Password= '" + DecryptedText + "' ;Max Pool Size = 80;Packet Size=4096; Connect Timeout=15;  MultipleActiveResultSets=True;" + "";
                 }
 
                 lock (padlock)
                 {
-                    if ((Vertexinstance == null && Flag==1) || (Dttsinstance == null && Flag==2) || (Saudiinstance == null && Flag == 3) || (Syrianinstance == null && Flag == 4))
+                    if ((Vertexinstance == null && systemSource==(int)Shortcuts.SystemSource.VertexSystem) || (Dttsinstance == null && systemSource==(int)Shortcuts.SystemSource.DTTS) || (Saudiinstance == null && systemSource == (int)Shortcuts.SystemSource.SaudiSystem) || (Syrianinstance == null && systemSource == (int)Shortcuts.SystemSource.SyrianSystem))
                     {
-                        if (Flag==1)
+                        if (systemSource==(int)Shortcuts.SystemSource.VertexSystem)
                         {
                             Vertexinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 2)
+                        else if (systemSource == (int)Shortcuts.SystemSource.DTTS)
                         {
                             Dttsinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 3)
+                        else if (systemSource == (int)Shortcuts.SystemSource.SaudiSystem)
                         {
                             Saudiinstance = new SqlConnection(connectionString);
                         }
-                        else if (Flag == 4)
+                        else if (systemSource == (int)Shortcuts.SystemSource.SyrianSystem)
                         {
                             Syrianinstance = new SqlConnection(connectionString);
                         }
                     }
-                    if (Flag == 1)
+                    if (systemSource == (int)Shortcuts.SystemSource.VertexSystem)
                         instance = Vertexinstance;
-                    else if (Flag == 2)
+                    else if (systemSource == (int)Shortcuts.SystemSource.DTTS)
                         instance = Dttsinstance;
-                    else if(Flag == 3)
+                    else if(systemSource == (int)Shortcuts.SystemSource.SaudiSystem)
                         instance = Saudiinstance;
-                    else if(Flag == 4)
+                    else if(systemSource == (int)Shortcuts.SystemSource.SyrianSystem)
                         instance = Syrianinstance;
 
                 }

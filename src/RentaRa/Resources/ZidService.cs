@@ -297,7 +297,7 @@ namespace RentaRa.Resources
         DatabasecomboBox.Items.Clear();
         DatabasecomboBox.Text = "";
 
-        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseName1(_logger, 4, JsonSettingInfo);
+        List<string> lstsqldatabasename = ClassLibrary.Utility.AllsqlDatabaseNameMSQL(_logger, 4, JsonSettingInfo);
 
         if (lstsqldatabasename != null)
         {
@@ -426,7 +426,7 @@ namespace RentaRa.Resources
               {
                 JsonSettingInfo.FormInfo.DbSql = DatabasecomboBox.Text;
 
-                connection = DBConnection.SqlConnection1(_logger, JsonSettingInfo);
+                connection = DBConnection.SqlConnectionMSQL(_logger, JsonSettingInfo);
                 ZidInt.ZidIntSqlQuery._logger = _logger;
                 if (!ZidInt.ZidIntSqlQuery.UpdateOAuth2Response(token, connection))
                 {
