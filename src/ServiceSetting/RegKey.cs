@@ -69,9 +69,9 @@ namespace ServiceSetting
                         }
                     }
 
-                    if (UserInfoobj.SettingInfoList[(int)ServicesEnum.General].FormInfo.BaseUrl != "")
+                    if (UserInfoobj.SettingInfoList[0].FormInfo.BaseUrl != "")
                     {
-                        UserInfoobj.SettingInfoList[(int)ServicesEnum.General].FormInfo.BaseUrl = Cryptography.DecryptCipherTextToPlainText(UserInfoobj.SettingInfoList[(int)ServicesEnum.General].FormInfo.BaseUrl, _logger);
+                        UserInfoobj.SettingInfoList[0].FormInfo.BaseUrl = Cryptography.DecryptCipherTextToPlainText(UserInfoobj.SettingInfoList[0].FormInfo.BaseUrl, _logger);
                     }
 
                     sr.Close();
